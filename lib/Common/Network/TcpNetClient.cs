@@ -120,7 +120,8 @@ namespace MyRepositoryNetwork
                 throw new IOException("Not connected to the server.");
             try
             {
-                transfer();
+                lock (this)
+                    transfer();
             }
             catch (Exception ex) when (ex is IOException || ex is SocketException || ex is ObjectDisposedException)
             {
@@ -129,17 +130,29 @@ namespace MyRepositoryNetwork
             }
         }
 
+        /// <summary>
+        /// A socket that is readable with nothing to read was closed by the server. It is checked
+        /// only while no transfer runs, since a transfer may read the last bytes meanwhile.
+        /// </summary>
         private void CheckConnection(object state)
         {
+            if (!Monitor.TryEnter(this))
+                return;
+            bool lost;
             try
             {
-                if (tcpClient.Client.Poll(0, SelectMode.SelectRead) && tcpClient.Client.Available == 0)
-                    Disconnect();
+                lost = tcpClient.Client.Poll(0, SelectMode.SelectRead) && tcpClient.Client.Available == 0;
             }
             catch
             {
-                Disconnect();
+                lost = true;
             }
+            finally
+            {
+                Monitor.Exit(this);
+            }
+            if (lost)
+                Disconnect();
         }
 
         private void Disconnect()
