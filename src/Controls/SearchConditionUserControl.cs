@@ -422,7 +422,7 @@ namespace MyRepositoryClient.Controls
                     List<UserItem> users = new List<UserItem>();
                     for (int i = 0; i < BaseClientForm.CurrentClientLogic.Users.Count; i++)
                     {
-                        users.Add(BaseClientForm.CurrentClientLogic.Users[i]);
+                        users.Add((UserItem)BaseClientForm.CurrentClientLogic.Users[i]);
                     }
 
                     ComboBox cboUsers = new ComboBox();
@@ -448,7 +448,7 @@ namespace MyRepositoryClient.Controls
                         List<CategoryItem> Categories = new List<CategoryItem>();
                         for (int i = 0; i < BaseClientForm.CurrentClientLogic.Categories.Count; i++)
                         {
-                            Categories.Add(BaseClientForm.CurrentClientLogic.Categories[i]);
+                            Categories.Add((CategoryItem)BaseClientForm.CurrentClientLogic.Categories[i]);
                         }
 
                         ComboBox cboCategories = new ComboBox();

@@ -225,7 +225,7 @@ namespace MyRepositoryClient.Forms
 
                 // The returned member replaces the local one, so UpdatedAlbumMember gives the
                 // caller the object as stored after the insert.
-                albumMember = CurrentClientLogic.InsertAlbumMember(MptCommandsEnum.InsertAlbumMember, albumMember, fileName, null, ProgressForm);
+                albumMember = CurrentClientLogic.InsertAlbumMember(MptCommandsEnum.C023_CreateAlbumMember, albumMember, fileName, null, ProgressForm);
 
                 ProgressForm.StopAndClose();
             }

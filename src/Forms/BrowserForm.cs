@@ -343,7 +343,7 @@ namespace MyRepositoryClient.Forms
             this.Text = albumMember.Name;
             // Originals are fetched only for picture media; other media types fall back to the
             // middle thumb, then the small thumb, then the NoFile resource.
-            if (tsOriginalFile.Checked && Media.GetMediaType(albumMember.Name) == MediaType.Picture)
+            if (tsOriginalFile.Checked && Media.GetMediaType(albumMember.Name) == MediaType.Image)
             {
                 isDownloading = true;
                 string str = null;
@@ -427,7 +427,7 @@ namespace MyRepositoryClient.Forms
             foreach (ListViewItem record in _listOfAlbumMembers.Items)
             {
                 AlbumMember albumMember = record.Tag as AlbumMember;
-                if (Media.GetMediaType(albumMember.Name) == MediaType.Picture)
+                if (Media.GetMediaType(albumMember.Name) == MediaType.Image)
                 {
                     amView.Add(albumMember);
                 }

@@ -48,7 +48,7 @@ namespace MyRepositoryClient.Forms
 
                 for (int index = 0; index < listViewItems.Count; index++)
                 {
-                    if (Media.GetMediaType((listViewItems[index].Tag as AlbumMember).Name) == MediaType.Photo
+                    if (Media.GetMediaType((listViewItems[index].Tag as AlbumMember).Name) == MediaType.Image
                         && !Media.IsIconFile((listViewItems[index].Tag as AlbumMember).Name))
                     {
                         firstAlbumMember = listViewItems[index].Tag as AlbumMember;
@@ -185,7 +185,7 @@ namespace MyRepositoryClient.Forms
 
                 // Items that are not photos, or that are icon files, are skipped but still advance
                 // the progress bar.
-                if (Media.GetMediaType((listViewItems[index].Tag as AlbumMember).Name) == MediaType.Photo
+                if (Media.GetMediaType((listViewItems[index].Tag as AlbumMember).Name) == MediaType.Image
                     && !Media.IsIconFile((listViewItems[index].Tag as AlbumMember).Name))
                 {
                     if (rdPercentage.Checked)
@@ -390,7 +390,7 @@ namespace MyRepositoryClient.Forms
                 SimpleProgressForm.ProgressInfo = (listViewItems[index].Tag as AlbumMember).Name;
                 SimpleProgressForm.PerformStep();
 
-                if (Media.GetMediaType((listViewItems[index].Tag as AlbumMember).Name) == MediaType.Photo
+                if (Media.GetMediaType((listViewItems[index].Tag as AlbumMember).Name) == MediaType.Image
                     && !Media.IsIconFile((listViewItems[index].Tag as AlbumMember).Name))
                 {
                     updatedAlbumMember = CurrentClientLogic.RotateFlipImage(listViewItems[index].Tag as AlbumMember, rotateFlipType);
@@ -460,7 +460,7 @@ namespace MyRepositoryClient.Forms
                 SimpleProgressForm.ProgressInfo = (listViewItems[index].Tag as AlbumMember).Name;
                 SimpleProgressForm.PerformStep();
 
-                if (Media.GetMediaType((listViewItems[index].Tag as AlbumMember).Name) == MediaType.Photo
+                if (Media.GetMediaType((listViewItems[index].Tag as AlbumMember).Name) == MediaType.Image
                     && !Media.IsIconFile((listViewItems[index].Tag as AlbumMember).Name))
                 {
                     // These must use the same scale factors as ApplyColorEffect, or the saved

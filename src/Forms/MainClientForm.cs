@@ -694,7 +694,7 @@ namespace MyRepositoryClient.Forms
 				{
 					ProgressForm.Title = string.Format(Resources.T048, i + 1, albumMembers.Count);
 					AlbumMember albumMember = albumMembers[i] as AlbumMember;
-					string source = CurrentClientLogic.RetreiveAlbumMemberFile(albumMember, albumMember.CurrentVersionNumber, ProgressForm);
+					string source = CurrentClientLogic.RetreiveAlbumMemberFile(albumMember, albumMember.CurrentVersionNumber, ProgressForm, false);
 					dialogResult = FileSystemUtils.CopyWithOverwriteYesNoCancelQuestion(this, source, CombineWithinFolder(destDirectory, albumMember.Name), dialogResult);
 					// Any earlier choice in the overwrite dialog is passed back in, so an answer
 					// that applies to all files carries over; -1 stops the loop.
@@ -792,7 +792,7 @@ namespace MyRepositoryClient.Forms
 				{
 					ListViewItem lvi = listViewAlbumMembers.SelectedItems[i];
 					ProgressForm.Title = string.Format(Resources.T048, i + 1, listViewAlbumMembers.SelectedItems.Count);
-					string source = CurrentClientLogic.RetreiveAlbumMemberFile(lvi.Tag as AlbumMember, (lvi.Tag as AlbumMember).CurrentVersionNumber, ProgressForm);
+					string source = CurrentClientLogic.RetreiveAlbumMemberFile(lvi.Tag as AlbumMember, (lvi.Tag as AlbumMember).CurrentVersionNumber, ProgressForm, false);
 					dialogResult = FileSystemUtils.CopyWithOverwriteYesNoCancelQuestion(this, source, CombineWithinFolder(folderBrowserDialog.SelectedPath, (lvi.Tag as AlbumMember).Name), dialogResult);
 					if (dialogResult == -1) break; //user pressed cancel
 				}
@@ -892,7 +892,7 @@ namespace MyRepositoryClient.Forms
 			{
 				ProgressForm.ShowProgress(this);
 				ProgressForm.Title = string.Format(Resources.T048, 1, 1);
-				string file = CurrentClientLogic.RetreiveAlbumMemberFile(SelectedAlbumMember, SelectedAlbumMember.CurrentVersionNumber, ProgressForm);
+				string file = CurrentClientLogic.RetreiveAlbumMemberFile(SelectedAlbumMember, SelectedAlbumMember.CurrentVersionNumber, ProgressForm, false);
 				ProgressForm.StopAndClose();
 				Process.Start(file);
 			}
@@ -1230,7 +1230,7 @@ namespace MyRepositoryClient.Forms
 					ProgressForm.ShowProgress(this);
 					ProgressForm.Title = string.Format(Resources.T046, 1, 1);
 					PluginContainer.InsertingStart();
-					albumMember = CurrentClientLogic.InsertAlbumMember(MptCommandsEnum.InsertAlbumMemberFileNewVersion, albumMember, fileName, null, ProgressForm);
+					albumMember = CurrentClientLogic.InsertAlbumMember(MptCommandsEnum.C024_CreateNewVersionOfAlbumMember, albumMember, fileName, null, ProgressForm);
 					SetListView(albumMember, listViewItem, null);
 					ReloadThumb(albumMember, listViewItem);
 					UpdateLocalCache();
@@ -1257,7 +1257,7 @@ namespace MyRepositoryClient.Forms
 					// album; callers check this first.
 					albumMember.AlbumId = SelectedAlbum.Id;
 					albumMember.Name = Path.GetFileName(files[i]);
-					albumMember = CurrentClientLogic.InsertAlbumMember(MptCommandsEnum.InsertAlbumMemberFile, albumMember, files[i], null, ProgressForm);
+					albumMember = CurrentClientLogic.InsertAlbumMember(MptCommandsEnum.C023_CreateAlbumMember, albumMember, files[i], null, ProgressForm);
 					ListViewItem lvi = listViewAlbumMembers.Items.Add(albumMember.Name.ToString());
 					SetListView(albumMember, lvi, null);
 					ReloadThumb(albumMember, lvi);
@@ -1455,7 +1455,7 @@ namespace MyRepositoryClient.Forms
 				{
 					AlbumMember albumMember = (AlbumMember)listViewAlbumMembers.SelectedItems[i].Tag;
 					ProgressForm.Title = string.Format(Resources.T048, i + 1, listViewAlbumMembers.SelectedItems.Count);
-					string fileName = CurrentClientLogic.RetreiveAlbumMemberFile(albumMember, albumMember.CurrentVersionNumber, ProgressForm);
+					string fileName = CurrentClientLogic.RetreiveAlbumMemberFile(albumMember, albumMember.CurrentVersionNumber, ProgressForm, false);
 					fileNames[i] = fileName;
 				}
 				ProgressForm.StopAndClose();

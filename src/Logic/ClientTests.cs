@@ -109,7 +109,7 @@ namespace MyRepositoryClient.Logic
 
                         //pridanie novej verzie iba v pripade ze je to rovnaky typ suboru
                         if (Path.GetExtension(filePath).ToLower() == Path.GetExtension(selectedAlbumMember.Name).ToLower())
-                            logic.InsertAlbumMember(MptCommandsEnum.AddAlbumMemberVersion, selectedAlbumMember, filePath, null, null);
+                            logic.InsertAlbumMember(MptCommandsEnum.C024_CreateNewVersionOfAlbumMember, selectedAlbumMember, filePath, null, null);
                     }
                     // Every 10th pass removes the picked member. Passes that are multiples of both
                     // 5 and 10 update it first, then remove it.
@@ -139,7 +139,7 @@ namespace MyRepositoryClient.Logic
                                 albumMember.CustomProperties.Add(cpInfo.Id, Guid.NewGuid().ToString());
                         }
 
-                        logic.InsertAlbumMember(MptCommandsEnum.InsertAlbumMember, albumMember, filePath, null, null);
+                        logic.InsertAlbumMember(MptCommandsEnum.C023_CreateAlbumMember, albumMember, filePath, null, null);
                     }
                 }
                 catch (Exception ex)
@@ -226,13 +226,13 @@ namespace MyRepositoryClient.Logic
                 albAlbumMember.AlbumId = parrentAlbum.Id;
 
                 //insert
-                AlbumMember am = logic.InsertAlbumMember(MptCommandsEnum.InsertAlbumMember, albAlbumMember, null, null, null);
+                AlbumMember am = logic.InsertAlbumMember(MptCommandsEnum.C023_CreateAlbumMember, albAlbumMember, null, null, null);
 
                 //update
                 AlbumMember am1 = logic.UpdateAlbumMember(am);
 
                 //insert ver
-                logic.InsertAlbumMember(MptCommandsEnum.AddAlbumMemberVersion, am1, null, null, null);
+                logic.InsertAlbumMember(MptCommandsEnum.C024_CreateNewVersionOfAlbumMember, am1, null, null, null);
             }
             // Messages are pumped once after the whole batch, so the form stays unresponsive while
             // the loop runs.

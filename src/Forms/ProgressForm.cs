@@ -1,0 +1,228 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using Common.Interfaces;
+
+namespace MyRepositoryClient.Forms
+{
+    /// <summary>
+    /// A small window over its owner that shows the progress of a transfer. It is not modal and it
+    /// is reused: StopAndClose hides it, and the next ShowProgress shows it again.
+    /// </summary>
+    public partial class ProgressForm : Form, IProgressable
+    {
+        #region Fields
+
+        private DateTime lastRepaint = DateTime.MinValue;
+
+        #endregion
+
+        #region Constructors
+
+        public ProgressForm()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// True from ShowProgress until StopAndClose.
+        /// </summary>
+        public bool isInProgress { get; private set; }
+
+        /// <summary>
+        /// The first line: what is being done.
+        /// </summary>
+        public string Title
+        {
+            get
+            {
+                return lblTitle.Text;
+            }
+            set
+            {
+                ProgressWindow.SetText(this, lblTitle, value, ref lastRepaint);
+            }
+        }
+
+        /// <summary>
+        /// The second line: details of the current step.
+        /// </summary>
+        public string ProgressInfo
+        {
+            get
+            {
+                return lblProgressInfo.Text;
+            }
+            set
+            {
+                ProgressWindow.SetText(this, lblProgressInfo, value, ref lastRepaint);
+            }
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Shows the window over the owner, or keeps it shown when it already is.
+        /// </summary>
+        public void ShowProgress(Form owner)
+        {
+            if (!Visible)
+            {
+                lblTitle.Text = string.Empty;
+                lblProgressInfo.Text = string.Empty;
+                progressBar.Value = 0;
+            }
+            isInProgress = true;
+            ProgressWindow.ShowOver(this, owner, ref lastRepaint);
+        }
+
+        /// <summary>
+        /// Shows how much of a transfer is done. Transfers call it on the thread that runs them,
+        /// which is usually the UI thread, so the window is repainted from here now and then.
+        /// </summary>
+        public void SetProgress(long done, long total)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<long, long>(SetProgress), done, total);
+                return;
+            }
+            int value = 0;
+            if (total > 0)
+            {
+                value = (int)(Math.Max(0, Math.Min(done, total)) * progressBar.Maximum / total);
+            }
+            if (progressBar.Value != value)
+            {
+                progressBar.Value = value;
+                ProgressWindow.Repaint(this, ref lastRepaint, false);
+            }
+        }
+
+        /// <summary>
+        /// Hides the window; it does nothing when the window is not shown.
+        /// </summary>
+        public void StopAndClose()
+        {
+            isInProgress = false;
+            ProgressWindow.HideWindow(this);
+        }
+
+        #endregion
+
+        #region Event Handlers
+
+        private void ProgressForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The user cannot close the window while the work runs; it is hidden by StopAndClose.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+            }
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// What the two progress windows share: showing over an owner, hiding, and repainting while
+    /// the UI thread is busy with the work.
+    /// </summary>
+    internal static class ProgressWindow
+    {
+        /// <summary>
+        /// The least time between two repaints that pump the messages, in milliseconds.
+        /// </summary>
+        private const int RepaintInterval = 100;
+
+        /// <summary>
+        /// Shows the window centred over the owner (over the screen without a visible owner).
+        /// </summary>
+        public static void ShowOver(Form window, Form owner, ref DateTime lastRepaint)
+        {
+            if (owner != null && (owner.IsDisposed || !owner.Visible || owner == window))
+            {
+                owner = null;
+            }
+            if (!window.Visible)
+            {
+                window.Owner = owner;
+                Rectangle area = owner != null && owner.WindowState != FormWindowState.Minimized
+                    ? owner.Bounds
+                    : Screen.PrimaryScreen.WorkingArea;
+                window.Location = new Point(area.X + (area.Width - window.Width) / 2,
+                                            area.Y + (area.Height - window.Height) / 2);
+                window.Show();
+            }
+            else if (owner != null && window.Owner != owner)
+            {
+                window.Owner = owner;
+            }
+            Repaint(window, ref lastRepaint, true);
+        }
+
+        /// <summary>
+        /// Hides the window and gives it up from its owner, so that closing the owner does not
+        /// dispose it.
+        /// </summary>
+        public static void HideWindow(Form window)
+        {
+            if (window.IsDisposed)
+            {
+                return;
+            }
+            Form owner = window.Owner;
+            bool wasActive = Form.ActiveForm == window;
+            window.Hide();
+            window.Owner = null;
+            if (wasActive && owner != null && !owner.IsDisposed && owner.Visible)
+            {
+                owner.Activate();
+            }
+        }
+
+        /// <summary>
+        /// Sets a label's text and paints the label at once.
+        /// </summary>
+        public static void SetText(Form window, Label label, string text, ref DateTime lastRepaint)
+        {
+            if (label.Text == text)
+            {
+                return;
+            }
+            label.Text = text;
+            if (window.Visible)
+            {
+                label.Refresh();
+                Repaint(window, ref lastRepaint, false);
+            }
+        }
+
+        /// <summary>
+        /// Paints the window and lets the program handle its waiting messages, at most once in
+        /// RepaintInterval unless forced.
+        /// </summary>
+        public static void Repaint(Form window, ref DateTime lastRepaint, bool force)
+        {
+            if (!window.Visible)
+            {
+                return;
+            }
+            DateTime now = DateTime.UtcNow;
+            if (!force && (now - lastRepaint).TotalMilliseconds < RepaintInterval)
+            {
+                return;
+            }
+            lastRepaint = now;
+            window.Refresh();
+            Application.DoEvents();
+        }
+    }
+}

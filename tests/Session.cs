@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Net;
+using Common.CBO;
+using MyRepositoryClient.Logic;
+using MyRepositoryServer;
+
+namespace Tests
+{
+    /// <summary>
+    /// A stand-in server in its own temporary folder, and clients logged in to it as the program
+    /// logs in: through ClientLogic.StartService with the hash the connect dialog makes.
+    /// </summary>
+    public class Session : IDisposable
+    {
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "repo-tests", Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
+        public readonly RepositoryServer Server;
+
+        public Session(int resultLimit = 500)
+        {
+            Server = new RepositoryServer(Folder + "server", resultLimit, new[] { RepositoryServer.CreateUser("admin", "secret", "Ann Admin", true), RepositoryServer.CreateUser("bob", "pass", "Bob User", false) });
+            Server.Start(IPAddress.Loopback, 0);
+        }
+
+        public static UserItem User(string name, string password)
+        {
+            return RepositoryServer.CreateUser(name, password, null, false);
+        }
+
+        public ClientLogic Connect(string name = "admin", string password = "secret")
+        {
+            ClientLogic logic = new ClientLogic(null);
+            logic.StartService("127.0.0.1", Server.Port, User(name, password), Folder + "cache" + Path.DirectorySeparatorChar);
+            logic.ReloadUsers();
+            logic.ReloadCustomProperties();
+            logic.ReloadCategories();
+            logic.ReloadAlbums();
+            return logic;
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+}
