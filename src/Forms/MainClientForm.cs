@@ -1338,9 +1338,7 @@ namespace MyRepositoryClient.Forms
 					    {
 					        SimpleProgressForm.StopAndClose();
 					    }
-						ReloadDatabase();
-						// After a move the tree is rebuilt, so this node belongs to the old tree.
-						treeViewAlbums.SelectedNode = treeNode;
+						ReloadDatabase(typeof(AlbumItem), albumItem.Id);
 					}
 				}
 			}
