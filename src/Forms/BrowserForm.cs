@@ -361,7 +361,7 @@ namespace MyRepositoryClient.Forms
                 }
                 // The file is decoded and copied into a new Bitmap inside using, so the picture
                 // box holds no handle on the file once the source image is disposed.
-                using (Image image = Image.FromFile(str))
+                using (Image image = Media.LoadImage(str))
                 {
                     pictureBox.Image = new Bitmap(image);
                 }

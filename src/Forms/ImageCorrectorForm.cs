@@ -253,9 +253,9 @@ namespace MyRepositoryClient.Forms
                 if (chbKeepAspectRatio.Checked && !rdPercentage.Checked)
                 {
                     // In pixel mode the partner box gets the changed value times the ratio,
-                    // truncated. With a 1024x768 image, typing 800 into width gives 800 * 0.75 =
+                    // rounded. With a 1024x768 image, typing 800 into width gives 800 * 0.75 =
                     // 600 for height.
-                    dependenceNumericUpDown.Value = (int)(changedNumericUpDown.Value * aspectRatio);
+                    dependenceNumericUpDown.Value = Math.Round(changedNumericUpDown.Value * aspectRatio);
                 }
 
                 if (chbKeepAspectRatio.Checked && rdPercentage.Checked)
