@@ -282,7 +282,7 @@ namespace MyRepositoryClient.Logic
             {
                 string filePath = String.Format("{0}\\{1}_{2}\\{3}_{4}_{5}.jpg", cacheDir, "Album", albumMember.AlbumId, typeOfThumb, albumMember.Id, versionNumber);
                 if (File.Exists(filePath))
-                    using (System.Drawing.Image thumb = System.Drawing.Image.FromFile(filePath))
+                    using (System.Drawing.Image thumb = Common.Media.LoadImage(filePath))
                     {
                         // The image is copied into a new Bitmap so the file handle is released
                         // when the loaded image is disposed, leaving the file free to delete or
