@@ -63,6 +63,7 @@ namespace Tests
             Assert.True(Finds(number, 10.0, SearchOperatorEnum.Greater));
             Assert.False(Finds(number, 12.5, SearchOperatorEnum.Less));
             Assert.True(Finds(number, 12.5, SearchOperatorEnum.LessOrEqual));
+            Assert.True(Finds(number, 2.0, SearchOperatorEnum.Contains));
             Assert.True(Finds(text, "BRATI", SearchOperatorEnum.StartsWith));
             Assert.True(Finds(text, "slava", SearchOperatorEnum.EndsWith));
             Assert.False(Finds(text, "Kosice", SearchOperatorEnum.Equal));

@@ -4,6 +4,10 @@ using System.Net;
 using Common.CBO;
 using MyRepositoryClient.Logic;
 using MyRepositoryServer;
+using Xunit;
+
+// The client keeps its logic and repository id in statics, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
 {

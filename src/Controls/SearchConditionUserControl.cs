@@ -173,8 +173,6 @@ namespace MyRepositoryClient.Controls
             // row from sender.Tag.
             cbProperty.Tag = conditionsControl.Last();
 
-            cbProperty.SelectedIndexChanged += new System.EventHandler(this.cbProperty_SelectedIndexChanged);
-
             
             this.Controls.AddRange(new Control[]{
                 cbProperty,
@@ -184,6 +182,10 @@ namespace MyRepositoryClient.Controls
             });
 
             this.ScrollToControl(tbValue);
+
+            // Subscribed only now: adding the combo binds its list and selects the first item,
+            // and a handler run then would leave tbValue on screen over the row's value control.
+            cbProperty.SelectedIndexChanged += new System.EventHandler(this.cbProperty_SelectedIndexChanged);
 
             // Called directly with null args so the value control and operators match the first
             // property before any user choice. The handler never reads e.

@@ -178,18 +178,23 @@ namespace MyRepositoryServer
         }
 
         /// <summary>
-        /// The member versions whose full-text entry holds every key, at most one more than the limit.
+        /// The member versions whose full-text entry holds every key, of at most one member more
+        /// than the limit (the client counts members).
         /// </summary>
         private byte[] SearchFulltext(UserItem user, string[] keys)
         {
             OrderedDictionary results = new OrderedDictionary();
+            HashSet<uint> found = new HashSet<uint>();
             foreach (AlbumMember member in data.Members.Where(m => keys.Length > 0 && IsVisible(user, m)))
-                for (short version = 1; version <= member.LastVersionNumber && results.Count <= resultLimit; version++)
+                for (short version = 1; version <= member.LastVersionNumber && (found.Count <= resultLimit || found.Contains(member.Id)); version++)
                 {
                     List<string> entry;
                     long key = RepositoryData.FullTextKey(member.Id, version);
                     if (data.FullText.TryGetValue(key, out entry) && keys.All(entry.Contains))
+                    {
                         results.Add(key, member);
+                        found.Add(member.Id);
+                    }
                 }
             return Serialize(new GenericDuoCBO<int, OrderedDictionary>(resultLimit, results));
         }

@@ -44,7 +44,8 @@ namespace Raltanex.MyRepositoryData
             if (value == null)
                 return false;
 
-            if (value is string || criterium.Value is string)
+            // Text operators compare any value by its text, so a number may contain digits.
+            if (value is string || criterium.Value is string || criterium.Operator >= SearchOperatorEnum.Contains)
             {
                 string text = value.ToString().ToLower();
                 string searched = criterium.Value.ToString().ToLower();
