@@ -132,7 +132,7 @@ namespace MyRepositoryClient.Forms
                 {
                     dataGridViewHistory.Rows.Add();
 
-                    int lastRow = dataGridViewHistory.Rows.GetLastRow(DataGridViewElementStates.None);
+                    int lastRow = dataGridViewHistory.Rows.GetLastRow(DataGridViewElementStates.Visible);
                     dataGridViewHistory.Rows[lastRow].Cells[0].Value = hi.OperationType.ToString();
                     dataGridViewHistory.Rows[lastRow].Cells[1].Value = hi.VersionNumber.ToString();
                     dataGridViewHistory.Rows[lastRow].Cells[2].Value = UserItem.GetUserItem(CurrentClientLogic.Users, hi.UserId).ToString();
@@ -151,7 +151,7 @@ namespace MyRepositoryClient.Forms
 
                         dataGridViewVersions.Rows.Add();
 
-                        lastRow = dataGridViewVersions.Rows.GetLastRow(DataGridViewElementStates.None);
+                        lastRow = dataGridViewVersions.Rows.GetLastRow(DataGridViewElementStates.Visible);
                         // Version numbers are 1-based positions among the file-producing history
                         // entries, so the row whose counter equals CurrentVersionNumber is the
                         // active one. Example: Insert, a non-version operation, then Update gives
@@ -172,7 +172,7 @@ namespace MyRepositoryClient.Forms
 
                 if (dataGridViewHistory.Rows.Count > 0)
                 {
-                    dataGridViewHistory.Rows[dataGridViewHistory.Rows.GetLastRow(DataGridViewElementStates.None)].Selected = true;
+                    dataGridViewHistory.Rows[dataGridViewHistory.Rows.GetLastRow(DataGridViewElementStates.Visible)].Selected = true;
                 }
             }
 
