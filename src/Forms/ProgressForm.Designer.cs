@@ -8,7 +8,7 @@ namespace MyRepositoryClient.Forms
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.Label lblProgressInfo;
-        private System.Windows.Forms.ProgressBar progressBar;
+        protected System.Windows.Forms.ProgressBar progressBar;
 
         /// <summary>
         /// Clean up any resources being used.

@@ -14,7 +14,7 @@ namespace MyRepositoryClient.Forms
     {
         #region Fields
 
-        private DateTime lastRepaint = DateTime.MinValue;
+        protected DateTime lastRepaint = DateTime.MinValue;
 
         #endregion
 
