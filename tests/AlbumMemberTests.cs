@@ -41,11 +41,6 @@ namespace Tests
             session.Dispose();
         }
 
-        private static T Get<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
-        }
-
         private static T[] All<T>(Control parent)
         {
             return parent.Controls.OfType<T>().Concat(parent.Controls.Cast<Control>().SelectMany(c => All<T>(c))).ToArray();
@@ -90,12 +85,12 @@ namespace Tests
             {
                 form.Show();
                 // Insert, UpdateProperties, UpdateFromClient, ChangeCurrentVersion: two versions.
-                DataGridViewRow[] versions = Get<DataGridView>(form, "dataGridViewVersions").Rows.Cast<DataGridViewRow>().ToArray();
+                DataGridViewRow[] versions = Session.Field<DataGridView>(form, "dataGridViewVersions").Rows.Cast<DataGridViewRow>().ToArray();
                 Assert.Equal(new object[] { 1, 2 }, versions.Select(r => r.Cells[1].Value));
                 Assert.Equal(new[] { true, false }, versions.Select(r => Equals(r.Cells[0].Value, true)));
 
-                All<TextBox>(Get<Control>(form, "customPropertiesUserControl"))[0].Text = "Bern";
-                Get<Button>(form, "btnInserAlbumMember").PerformClick();
+                All<TextBox>(Session.Field<Control>(form, "customPropertiesUserControl"))[0].Text = "Bern";
+                Session.Field<Button>(form, "btnInserAlbumMember").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
             Assert.Equal("Bern", ((AlbumMember)logic.RetreiveAlbumMembers(album)[0]).CustomProperties[place]);
@@ -133,9 +128,9 @@ namespace Tests
             using (RecordSoundForm record = new RecordSoundForm())
             {
                 record.Show();
-                Get<Button>(record, "btnRecord").PerformClick();
+                Session.Field<Button>(record, "btnRecord").PerformClick();
                 Thread.Sleep(500);
-                Get<Button>(record, "btnStop").PerformClick();
+                Session.Field<Button>(record, "btnStop").PerformClick();
                 recorded = File.ReadAllBytes(record.OutputFileName);
                 member = logic.AppendVoiceComment(member, record.OutputFileName, null);
                 record.CleanFile();
@@ -150,7 +145,7 @@ namespace Tests
                 host.Controls.Add(playback);
                 host.Show();
                 playback.PlayClicked += (s, e) => playback.FileToPlay = logic.RetreiveVoiceComment(member, null);
-                Get<Button>(playback, "btnPlay").PerformClick();
+                Session.Field<Button>(playback, "btnPlay").PerformClick();
                 Assert.Equal(recorded, File.ReadAllBytes(playback.FileToPlay));
                 Assert.True(playback.IsPlaying);
                 playback.StopPlayback();
@@ -182,11 +177,11 @@ namespace Tests
             using (MultiEditForm form = new MultiEditForm(list.SelectedItems, current))
             {
                 form.Show();
-                Control control = Get<Control>(form, "customPropertiesUserControl");
+                Control control = Session.Field<Control>(form, "customPropertiesUserControl");
                 All<TextBox>(control)[0].Text = "not checked";
                 All<CheckBox>(control)[1].Checked = true;
                 All<TextBox>(control)[1].Text = "3";
-                Get<Button>(form, "btnOk").PerformClick();
+                Session.Field<Button>(form, "btnOk").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
             AlbumMember[] stored = logic.RetreiveAlbumMembers(album).Values.Cast<AlbumMember>().ToArray();

@@ -19,16 +19,11 @@ namespace Tests
     [Collection("BaseClientForm")]
     public class CategoryAlbumTests
     {
-        private static T Get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         private static void Save(Form form, string name)
         {
-            Get<TextBox>(form, "txbName").Text = name;
+            Session.Field<TextBox>(form, "txbName").Text = name;
             form.Show();
-            Get<Button>(form, "btnSave").PerformClick();
+            Session.Field<Button>(form, "btnSave").PerformClick();
         }
 
         private static AlbumItem Album(ClientLogic logic, string name, uint categoryId)
@@ -46,8 +41,8 @@ namespace Tests
                 ClientLogic logic = BaseClientForm.CurrentClientLogic = session.Connect();
                 UserItem bob = (UserItem)logic.Users[1];
                 CategoryDetailForm create = new CategoryDetailForm();
-                Get<CheckBox>(create, "chbPublic").Checked = false;
-                CheckedListBox users = Get<CheckedListBox>(create, "chLbUsers");
+                Session.Field<CheckBox>(create, "chbPublic").Checked = false;
+                CheckedListBox users = Session.Field<CheckedListBox>(create, "chLbUsers");
                 users.SetItemChecked(users.Items.IndexOf(bob), true);
                 Save(create, "Family");
                 logic.ReloadCategories();
@@ -56,7 +51,7 @@ namespace Tests
                 Assert.Equal(new[] { bob.Id }, category.UserRights.Select(r => r.UserId));
 
                 CategoryDetailForm edit = new CategoryDetailForm(category);
-                users = Get<CheckedListBox>(edit, "chLbUsers");
+                users = Session.Field<CheckedListBox>(edit, "chLbUsers");
                 Assert.Equal(new object[] { bob }, users.CheckedItems.Cast<object>());
                 users.SetItemChecked(users.Items.IndexOf(bob), false);
                 Save(edit, "Relatives");
@@ -81,7 +76,7 @@ namespace Tests
                 Assert.Equal(category.Id, album.CategoryId);
 
                 AlbumDetailForm edit = new AlbumDetailForm(category, album);
-                Get<TextBox>(edit, "txbComment").Text = "Summer";
+                Session.Field<TextBox>(edit, "txbComment").Text = "Summer";
                 Save(edit, "Dolomites");
                 logic.ReloadAlbums();
                 album = logic.GetAlbumById(album.Id);
@@ -173,7 +168,7 @@ namespace Tests
                 main.listViewAlbumMembers.ListViewItemSorter = new ListViewColumnSorter();
                 typeof(MainClientForm).GetMethod("ReloadDatabase", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(Type), typeof(uint) }, null)
                     .Invoke(main, new object[] { selectType, selectId });
-                TreeView tree = Get<TreeView>(main, "treeViewAlbums");
+                TreeView tree = Session.Field<TreeView>(main, "treeViewAlbums");
                 Assert.Equal(selectedText, tree.SelectedNode.Text);
                 return tree.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t.TrimStart('*')).ToArray();
             }

@@ -48,11 +48,6 @@ namespace Tests
             return (Bitmap)Media.LoadImage(logic.RetreiveAlbumMemberFile(member, member.CurrentVersionNumber, null, true));
         }
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, Private).GetValue(form);
-        }
-
         private static ListView List(params AlbumMember[] members)
         {
             ListView list = new ListView();
@@ -148,8 +143,8 @@ namespace Tests
                 using (ImageCorrectorForm form = new ImageCorrectorForm(list.SelectedItems))
                 {
                     form.GetType().GetMethod("ImageCorrectorForm_Load", Private).Invoke(form, new object[] { form, EventArgs.Empty });
-                    NumericUpDown width = Field<NumericUpDown>(form, "numWidth");
-                    NumericUpDown height = Field<NumericUpDown>(form, "numHeight");
+                    NumericUpDown width = Session.Field<NumericUpDown>(form, "numWidth");
+                    NumericUpDown height = Session.Field<NumericUpDown>(form, "numHeight");
                     Assert.Equal(600, height.Value);
                     width.Value = 500;
                     Assert.Equal(375, height.Value);
@@ -157,7 +152,7 @@ namespace Tests
                     height.Value = 300;
                     Assert.Equal(400, width.Value);
 
-                    Field<RadioButton>(form, "rdPercentage").Checked = true;
+                    Session.Field<RadioButton>(form, "rdPercentage").Checked = true;
                     Assert.Equal(100, width.Value);
                     height.Value = 50;
                     Assert.Equal(50, width.Value);
@@ -179,7 +174,7 @@ namespace Tests
                 using (BrowserForm form = new BrowserForm(List(first, text, last)))
                 {
                     MethodInfo keyDown = form.GetType().GetMethod("BrowserForm_KeyDown", Private);
-                    Func<Keys, string> press = key => { keyDown.Invoke(form, new object[] { form, new KeyEventArgs(key) }); return Field<AlbumMember>(form, "currentAM").Name; };
+                    Func<Keys, string> press = key => { keyDown.Invoke(form, new object[] { form, new KeyEventArgs(key) }); return Session.Field<AlbumMember>(form, "currentAM").Name; };
 
                     Assert.Equal("2.png", press(Keys.Right));
                     Assert.Equal("2.png", press(Keys.Right));
@@ -190,7 +185,7 @@ namespace Tests
 
                     press(Keys.End);
                     form.GetType().GetMethod("timerForSlideShow_Tick", Private).Invoke(form, new object[] { form, EventArgs.Empty });
-                    Assert.Equal(first.Id, Field<AlbumMember>(form, "currentAM").Id);
+                    Assert.Equal(first.Id, Session.Field<AlbumMember>(form, "currentAM").Id);
                 }
             }
         }

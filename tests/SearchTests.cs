@@ -22,11 +22,6 @@ namespace Tests
     [Collection("BaseClientForm")]
     public class SearchTests
     {
-        private static T Get<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         /// <summary>
         /// Clicks the button and closes the message box it opens; tells whether one opened.
         /// </summary>
@@ -35,7 +30,7 @@ namespace Tests
             bool notice = false;
             Timer timer = new Timer { Interval = 300, Enabled = true };
             timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => { notice = true; f.Close(); });
-            Get<Button>(form, button).PerformClick();
+            Session.Field<Button>(form, button).PerformClick();
             timer.Dispose();
             return notice;
         }
@@ -54,7 +49,7 @@ namespace Tests
 
         private static ConditioRow Row(SearchForm form, int index, Func<object, bool> property)
         {
-            ConditioRow row = Get<List<ConditioRow>>(Get<SearchConditionUserControl>(form, "searchConditionUserControl"), "conditionsControl")[index];
+            ConditioRow row = Session.Field<List<ConditioRow>>(Session.Field<SearchConditionUserControl>(form, "searchConditionUserControl"), "conditionsControl")[index];
             row.PropCombo.SelectedIndex = row.PropCombo.Items.Cast<GenericDuoCBO<string, object>>().ToList().FindIndex(i => property(i.SecondObject));
             return row;
         }
@@ -95,7 +90,7 @@ namespace Tests
                 row.OperatorCombo.SelectedValue = (int)SearchOperatorEnum.Contains;
                 row.ValueControl.Text = "brat";
                 // Three header labels and four controls a row: no stray value box over a row.
-                Assert.Equal(11, Get<SearchConditionUserControl>(form, "searchConditionUserControl").Controls.Count);
+                Assert.Equal(11, Session.Field<SearchConditionUserControl>(form, "searchConditionUserControl").Controls.Count);
                 Click(form, "btnOk");
                 Assert.Null(form.phrase);
                 int limit;
@@ -155,23 +150,23 @@ namespace Tests
                 ClientLogic logic = BaseClientForm.CurrentClientLogic = session.Connect();
                 CustomPropertyDetailForm create = new CustomPropertyDetailForm();
                 create.Show();
-                Get<TextBox>(create, "txbName").Text = "Code";
-                Get<CheckBox>(create, "chbRegEx").Checked = true;
-                Get<TextBox>(create, "txbRegEx").Text = "^[a-z]+(";
+                Session.Field<TextBox>(create, "txbName").Text = "Code";
+                Session.Field<CheckBox>(create, "chbRegEx").Checked = true;
+                Session.Field<TextBox>(create, "txbRegEx").Text = "^[a-z]+(";
                 Assert.True(Click(create, "btnSave"));
-                Get<TextBox>(create, "txbRegEx").Text = "^[a-z]+$";
+                Session.Field<TextBox>(create, "txbRegEx").Text = "^[a-z]+$";
                 Click(create, "btnSave");
                 ushort pages = logic.InsertCustomProperty(new CustomPropertyInfo { Name = "Pages", Type = TypeCode.Double });
 
                 CustomPropertiesForm list = new CustomPropertiesForm();
                 list.Show();
-                CustomPropertiesGrid grid = Get<CustomPropertiesGrid>(list, "customPropertiesGrid");
+                CustomPropertiesGrid grid = Session.Field<CustomPropertiesGrid>(list, "customPropertiesGrid");
                 Assert.Equal(new object[] { "Code", "Text", "^[a-z]+$", "Number" }, new[] { grid[0, 0].Value, grid[1, 0].Value, grid[2, 0].Value, grid[1, 1].Value });
                 grid.SelectLastRow();
                 CustomPropertyDetailForm modify = new CustomPropertyDetailForm(grid.CurrentPropInfo);
                 modify.Show();
-                Assert.False(Get<RadioButton>(modify, "rdTypeText").Enabled || Get<RadioButton>(modify, "rdTypeText").Checked);
-                Get<TextBox>(modify, "txbName").Text = "Page count";
+                Assert.False(Session.Field<RadioButton>(modify, "rdTypeText").Enabled || Session.Field<RadioButton>(modify, "rdTypeText").Checked);
+                Session.Field<TextBox>(modify, "txbName").Text = "Page count";
                 Click(modify, "btnSave");
                 logic.ReloadCustomProperties();
                 CustomPropertyInfo changed = logic.CustomProperties.Single(p => p.Id == pages);

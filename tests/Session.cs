@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using Common.CBO;
 using MyRepositoryClient.Logic;
 using MyRepositoryServer;
@@ -24,6 +25,14 @@ namespace Tests
         {
             Server = new RepositoryServer(Folder + "server", resultLimit, new[] { RepositoryServer.CreateUser("admin", "secret", "Ann Admin", true), RepositoryServer.CreateUser("bob", "pass", "Bob User", false) });
             Server.Start(IPAddress.Loopback, 0);
+        }
+
+        /// <summary>
+        /// A private field of a form or control, as its own code sees it.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         public static UserItem User(string name, string password)
