@@ -1,6 +1,11 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
 using Common.CBO;
+using MyRepositoryClient.Forms;
 using MyRepositoryClient.Logic;
 using Raltanex.MyRepository.Utils.Exceptions;
 using Xunit;
@@ -40,6 +45,40 @@ namespace Tests
         {
             using (Session session = new Session())
                 Assert.Throws<AuthenticationException>(() => session.Connect("admin", "wrong"));
+        }
+
+        [Fact]
+        public void EnterOnAConnectionErrorReachesTheProgramsHandlerAndTheDialogGoesOn()
+        {
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+
+            BaseClientForm.CurrentClientLogic = new ClientLogic(null);
+            Exception handled = null;
+            ThreadExceptionEventHandler handler = (s, e) => handled = e.Exception;
+            Application.ThreadException += handler;
+            try
+            {
+                using (ConnectForm form = new ConnectForm())
+                {
+                    form.Show();
+                    Session.Field<TextBox>(form, "mPTServerAdrressTextBox").Text = "127.0.0.1";
+                    Session.Field<ComboBox>(form, "cbPort").Text = port.ToString();
+                    TextBox userName = Session.Field<TextBox>(form, "txbUserName");
+                    userName.Text = "admin";
+                    // Enter as the message loop hands it on: a key down message pre-processed by the focused field.
+                    Message enter = Message.Create(userName.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+                    Assert.True(userName.PreProcessMessage(ref enter));
+                    Assert.True(form.Visible);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
+            }
+            Assert.IsType<SocketException>(handled);
         }
 
         [Fact]

@@ -9,7 +9,7 @@ namespace MyRepositoryClient.Forms
     /// Base of the client's forms. Holds what all of them share: the client logic, the local
     /// cache, the plug-ins and the two progress windows.
     /// </summary>
-    public class BaseClientForm : Form
+    public class BaseClientForm : Common.BaseForm
     {
         #region Fields
 
