@@ -1,9 +1,11 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Common.CBO;
+using MyRepositoryClient.Controls;
 using MyRepositoryClient.Forms;
 using MyRepositoryClient.Logic;
 using MyRepositoryNetwork;
@@ -154,6 +156,54 @@ namespace Tests
 
                 Assert.Equal(new[] { "Open", "Shared" }, TreeTexts(session.Connect("bob", "pass"), typeof(AlbumItem), 1, "Inside"));
                 Assert.Equal(new[] { "Open", "*Secret (no access)", "*Shared (no access)" }, TreeTexts(admin, typeof(CategoryItem), sharedId, "*Shared (no access)"));
+            }
+        }
+
+        [Fact]
+        public void ActivityPanelListsNewestFirstHighlightsWhatIsNewAndCopiesTheRows()
+        {
+            using (Session session = new Session())
+            {
+                ClientLogic logic = BaseClientForm.CurrentClientLogic = session.Connect();
+                logic.InsertCategory(new CategoryItem("Trips"));
+                using (MainClientForm main = new MainClientForm())
+                {
+                    main.listViewAlbumMembers.ListViewItemSorter = new ListViewColumnSorter();
+                    MethodInfo reload = typeof(MainClientForm).GetMethod("ReloadDatabase", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
+                    reload.Invoke(main, null);
+                    logic.InsertCategory(new CategoryItem("Lakes"));
+                    reload.Invoke(main, null);
+
+                    ServerActivityPanel panel = Session.Field<ServerActivityPanel>(main, "serverActivityPanel");
+                    ListViewItem[] rows = panel.InnerListBox.Items.Cast<ListViewItem>().ToArray();
+                    Assert.Equal(new[] { "Lakes", "Trips" }, rows.Select(r => r.SubItems[4].Text));
+                    Assert.Equal(new[] { true, false }, rows.Select(r => r.BackColor == Color.FromArgb(0xE6, 0xFF, 0xDC)));
+
+                    MethodInfo key = typeof(ServerActivityPanel).GetMethod("listViewServerActivity_PreviewKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                    key.Invoke(panel, new object[] { panel.InnerListBox, new PreviewKeyDownEventArgs(Keys.Control | Keys.A) });
+                    key.Invoke(panel, new object[] { panel.InnerListBox, new PreviewKeyDownEventArgs(Keys.Control | Keys.C) });
+                    string[] lines = Clipboard.GetText().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    Assert.Equal("\tDate\tUser\tAction\tTarget\t", lines[0]);
+                    Assert.Equal(new[] { "1", "2" }, lines.Skip(1).Select(l => l.Split('\t')[0]));
+                    Assert.EndsWith("\tAnn Admin\tCreated category\tTrips\t", lines[2]);
+                }
+            }
+        }
+
+        [Fact]
+        public void HiddenProgressWindowGivesTheFocusBackToItsOwner()
+        {
+            using (Form owner = new Form())
+            {
+                TextBox box = new TextBox();
+                owner.Controls.Add(box);
+                owner.Show();
+                box.Focus();
+                Application.DoEvents();
+                BaseClientForm.SimpleProgressForm.ShowProgress(owner);
+                BaseClientForm.SimpleProgressForm.StopAndClose();
+                Application.DoEvents();
+                Assert.True(box.Focused);
             }
         }
 

@@ -180,11 +180,27 @@ namespace MyRepositoryClient.Forms
             }
             Form owner = window.Owner;
             bool wasActive = Form.ActiveForm == window;
+            // Under Mono the shown window takes the keyboard focus while its owner stays the
+            // active form; the focus goes back to the control that had it in the owner.
+            bool hadFocus = window.ContainsFocus;
             window.Hide();
             window.Owner = null;
-            if (wasActive && owner != null && !owner.IsDisposed && owner.Visible)
+            if (owner == null || owner.IsDisposed || !owner.Visible)
+            {
+                return;
+            }
+            if (wasActive)
             {
                 owner.Activate();
+            }
+            else if (hadFocus)
+            {
+                Control focused = owner;
+                while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+                {
+                    focused = ((ContainerControl)focused).ActiveControl;
+                }
+                focused.Focus();
             }
         }
 
