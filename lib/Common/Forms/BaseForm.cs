@@ -10,25 +10,10 @@ namespace Common
     public class BaseForm : Form
     {
         /// <summary>
-        /// Under Mono the message loop pre-processes a key (a menu's shortcut, Enter pressing the
-        /// default button) outside its handler of exceptions, so an error in the click a key made
-        /// would end the dialog or the program. It is handed to the program's handler, as the click
-        /// of a mouse is.
+        /// Under Mono the message loop pre-processes a key (Enter pressing the default button)
+        /// outside its handler of exceptions, so an error in the click the key made would end the
+        /// dialog or the program. It is handed to the program's handler, as a mouse click's is.
         /// </summary>
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
-        {
-            try
-            {
-                return base.ProcessCmdKey(ref msg, keyData);
-            }
-            catch (Exception ex)
-            {
-                Application.OnThreadException(ex);
-                return true;
-            }
-        }
-
-        /// <inheritdoc cref="ProcessCmdKey"/>
         protected override bool ProcessDialogKey(Keys keyData)
         {
             try
