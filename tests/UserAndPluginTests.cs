@@ -31,8 +31,8 @@ namespace Tests
         {
             UserDetail detail = new UserDetail(user, changePassword);
             foreach (string field in new[] { "txbPassword", "txbPasswordAgain" })
-                ((Control)typeof(UserDetail).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(detail)).Text = password;
-            ((Control)typeof(UserDetail).GetField("txbFullName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(detail)).Text = fullName;
+                Session.Field<Control>(detail, field).Text = password;
+            Session.Field<Control>(detail, "txbFullName").Text = fullName;
             typeof(UserDetail).GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detail, new object[] { null, EventArgs.Empty });
             Assert.Equal(DialogResult.OK, detail.DialogResult);
             return detail;
