@@ -14,7 +14,12 @@ namespace MyRepositoryClient.Forms
     {
         #region Fields
 
-        protected DateTime lastRepaint = DateTime.MinValue;
+        /// <summary>
+        /// The least time between two repaints that pump the messages, in milliseconds.
+        /// </summary>
+        private const int RepaintInterval = 100;
+
+        private DateTime lastRepaint = DateTime.MinValue;
 
         #endregion
 
@@ -45,7 +50,7 @@ namespace MyRepositoryClient.Forms
             }
             set
             {
-                ProgressWindow.SetText(this, lblTitle, value, ref lastRepaint);
+                SetText(lblTitle, value);
             }
         }
 
@@ -60,7 +65,7 @@ namespace MyRepositoryClient.Forms
             }
             set
             {
-                ProgressWindow.SetText(this, lblProgressInfo, value, ref lastRepaint);
+                SetText(lblProgressInfo, value);
             }
         }
 
@@ -80,7 +85,7 @@ namespace MyRepositoryClient.Forms
                 progressBar.Value = 0;
             }
             isInProgress = true;
-            ProgressWindow.ShowOver(this, owner, ref lastRepaint);
+            ShowOver(owner);
         }
 
         /// <summary>
@@ -102,7 +107,7 @@ namespace MyRepositoryClient.Forms
             if (progressBar.Value != value)
             {
                 progressBar.Value = value;
-                ProgressWindow.Repaint(this, ref lastRepaint, false);
+                Repaint(false);
             }
         }
 
@@ -112,79 +117,56 @@ namespace MyRepositoryClient.Forms
         public void StopAndClose()
         {
             isInProgress = false;
-            ProgressWindow.HideWindow(this);
+            HideWindow();
         }
 
         #endregion
 
-        #region Event Handlers
-
-        private void ProgressForm_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            // The user cannot close the window while the work runs; it is hidden by StopAndClose.
-            if (e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-            }
-        }
-
-        #endregion
-    }
-
-    /// <summary>
-    /// What the two progress windows share: showing over an owner, hiding, and repainting while
-    /// the UI thread is busy with the work.
-    /// </summary>
-    internal static class ProgressWindow
-    {
-        /// <summary>
-        /// The least time between two repaints that pump the messages, in milliseconds.
-        /// </summary>
-        private const int RepaintInterval = 100;
+        #region Helpers
 
         /// <summary>
         /// Shows the window centred over the owner (over the screen without a visible owner).
         /// </summary>
-        public static void ShowOver(Form window, Form owner, ref DateTime lastRepaint)
+        private void ShowOver(Form owner)
         {
-            if (owner != null && (owner.IsDisposed || !owner.Visible || owner == window))
+            if (owner != null && (owner.IsDisposed || !owner.Visible || owner == this))
             {
                 owner = null;
             }
-            if (!window.Visible)
+            if (!Visible)
             {
-                window.Owner = owner;
+                Owner = owner;
                 Rectangle area = owner != null && owner.WindowState != FormWindowState.Minimized
                     ? owner.Bounds
                     : Screen.PrimaryScreen.WorkingArea;
-                window.Location = new Point(area.X + (area.Width - window.Width) / 2,
-                                            area.Y + (area.Height - window.Height) / 2);
-                window.Show();
+                Location = new Point(area.X + (area.Width - Width) / 2,
+                                     area.Y + (area.Height - Height) / 2);
+                Show();
             }
-            else if (owner != null && window.Owner != owner)
+            else if (owner != null && Owner != owner)
             {
-                window.Owner = owner;
+                Owner = owner;
             }
-            Repaint(window, ref lastRepaint, true);
+            Repaint(true);
         }
 
         /// <summary>
         /// Hides the window and gives it up from its owner, so that closing the owner does not
         /// dispose it.
         /// </summary>
-        public static void HideWindow(Form window)
+        private void HideWindow()
         {
-            if (window.IsDisposed)
+            if (IsDisposed)
             {
                 return;
             }
-            Form owner = window.Owner;
-            bool wasActive = Form.ActiveForm == window;
+            Form owner = Owner;
+            bool wasActive = Form.ActiveForm == this;
             // Under Mono the shown window takes the keyboard focus while its owner stays the
             // active form; the focus goes back to the control that had it in the owner.
-            bool hadFocus = window.ContainsFocus;
-            window.Hide();
-            window.Owner = null;
+            bool hadFocus = ContainsFocus;
+            Hide();
+            Owner = null;
             if (owner == null || owner.IsDisposed || !owner.Visible)
             {
                 return;
@@ -207,17 +189,17 @@ namespace MyRepositoryClient.Forms
         /// <summary>
         /// Sets a label's text and paints the label at once.
         /// </summary>
-        public static void SetText(Form window, Label label, string text, ref DateTime lastRepaint)
+        private void SetText(Label label, string text)
         {
             if (label.Text == text)
             {
                 return;
             }
             label.Text = text;
-            if (window.Visible)
+            if (Visible)
             {
                 label.Refresh();
-                Repaint(window, ref lastRepaint, false);
+                Repaint(false);
             }
         }
 
@@ -225,9 +207,9 @@ namespace MyRepositoryClient.Forms
         /// Paints the window and lets the program handle its waiting messages, at most once in
         /// RepaintInterval unless forced.
         /// </summary>
-        public static void Repaint(Form window, ref DateTime lastRepaint, bool force)
+        protected void Repaint(bool force)
         {
-            if (!window.Visible)
+            if (!Visible)
             {
                 return;
             }
@@ -237,8 +219,23 @@ namespace MyRepositoryClient.Forms
                 return;
             }
             lastRepaint = now;
-            window.Refresh();
+            Refresh();
             Application.DoEvents();
         }
+
+        #endregion
+
+        #region Event Handlers
+
+        private void ProgressForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The user cannot close the window while the work runs; it is hidden by StopAndClose.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+            }
+        }
+
+        #endregion
     }
 }

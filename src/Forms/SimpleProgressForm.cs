@@ -24,7 +24,7 @@ namespace MyRepositoryClient.Forms
                 progressBar.Value = progressBar.Minimum;
             }
             progressBar.PerformStep();
-            ProgressWindow.Repaint(this, ref lastRepaint, false);
+            Repaint(false);
         }
     }
 }
