@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Xml.Linq;
 using Common;
@@ -103,6 +104,13 @@ namespace Tests
             Assert.Equal("Bratislava", member.CustomProperties[2]);
             Assert.Equal(12.5, ((AlbumMember)fromStream[0]).CustomProperties[1]);
             Assert.Equal(Member().Name, AlbumMembersCache.BinaryDeserializeAlbumMember(AlbumMembersCache.BinarySerializeAlbumMember(member)).Name);
+
+            // Received bytes build only the types of the repository's data.
+            members[(object)(uint)3] = new StringBuilder("notes");
+            stream = new MemoryStream();
+            AlbumMembersCache.BinarySerializeAlbumMembers(members, stream);
+            Assert.Throws<SerializationException>(() => AlbumMembersCache.BinaryDeserializeAlbumMembers(stream.ToArray()));
+            Assert.Throws<SerializationException>(() => ArrayTools.BinaryDeserializeObject(ArrayTools.BinarySerializeObject(new StringBuilder("notes"))));
         }
 
         [Fact]

@@ -1016,7 +1016,9 @@ namespace MyRepositoryClient.Logic
 
     public static string GetOriginalFilePath(AlbumMember albumMember, int versionNumber, string cacheDir)
     {
-      return String.Format("{0}{1}_{2}_{3}", GetAlbumPath(albumMember.AlbumId, cacheDir), albumMember.Id, versionNumber, albumMember.Name);
+      // Only the file name part of the member's name is used, whichever separator it holds, so
+      // the file stays in the album's folder.
+      return String.Format("{0}{1}_{2}_{3}", GetAlbumPath(albumMember.AlbumId, cacheDir), albumMember.Id, versionNumber, Path.GetFileName(albumMember.Name.Replace('\\', '/')));
     }
 
     #endregion Static Routines

@@ -40,7 +40,7 @@ namespace MyRepositoryClient.Logic
                         Assembly asm = Assembly.LoadFrom(dllPath);
                         foreach (Type type in asm.GetExportedTypes())
                         {
-                            if (typeof(ClientPlugin).IsAssignableFrom(type))
+                            if (typeof(ClientPlugin).IsAssignableFrom(type) && !type.IsAbstract)
                             {
                                 // A plugin type needs a public parameterless constructor or it
                                 // fails here.

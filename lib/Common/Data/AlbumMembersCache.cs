@@ -28,7 +28,7 @@ namespace Raltanex.MyRepositoryData
 
         public static OrderedDictionary BinaryDeserializeAlbumMembers(Stream stream)
         {
-            return (OrderedDictionary)new BinaryFormatter().Deserialize(stream);
+            return (OrderedDictionary)new BinaryFormatter { Binder = new DataSerializationBinder() }.Deserialize(stream);
         }
 
         public static OrderedDictionary BinaryDeserializeAlbumMembers(byte[] data)

@@ -26,10 +26,14 @@ namespace Raltanex.MyRepository.Utils
             }
         }
 
+        /// <summary>
+        /// Reads what BinarySerializeObject wrote; only the types of the repository's data are
+        /// built (see DataSerializationBinder).
+        /// </summary>
         public static object BinaryDeserializeObject(byte[] data)
         {
             using (MemoryStream ms = new MemoryStream(data))
-                return new BinaryFormatter().Deserialize(ms);
+                return new BinaryFormatter { Binder = new DataSerializationBinder() }.Deserialize(ms);
         }
 
         /// <summary>
