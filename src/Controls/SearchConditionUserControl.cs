@@ -181,7 +181,7 @@ namespace MyRepositoryClient.Controls
                 lAdd
             });
 
-            this.ScrollToControl(tbValue);
+            this.ScrollControlIntoView(tbValue);
 
             // Subscribed only now: adding the combo binds its list and selects the first item,
             // and a handler run then would leave tbValue on screen over the row's value control.
@@ -216,6 +216,10 @@ namespace MyRepositoryClient.Controls
             this.Controls.Remove(condition.PropCombo);
             this.Controls.Remove(condition.ValueControl);
             this.Controls.Remove(condition.RemoveButton);
+            condition.OperatorCombo.Dispose();
+            condition.PropCombo.Dispose();
+            condition.ValueControl.Dispose();
+            condition.RemoveButton.Dispose();
         }
 
         private void btnMinus_Click(object sender, EventArgs e)
@@ -386,9 +390,10 @@ namespace MyRepositoryClient.Controls
              // example, RemoveRange(6, Count - 6) keeps indices 0 to 5.
              List<GenericDuoCBO<int, string>> searchOperators = Raltanex.MyRepository.Utils.EnumDescriptor.EnumAsCollection<SearchOperatorEnum>();
 
-             // The previous value control is detached, so any value typed into it is lost when the
-             // property changes.
+             // The previous value control is detached and disposed, so any value typed into it is
+             // lost when the property changes.
              this.Controls.Remove(row.ValueControl);
+             row.ValueControl.Dispose();
 
              TypeCode ptype = SelectedPropType(row.PropCombo);
 

@@ -28,6 +28,7 @@ namespace MyRepositoryClient.Controls
         /// </summary>
         private DateTime lastServerActivityDate;
         private DateTime firstServerActivityDate;
+        private Font boldFont;
         #region Propriétés
 
         public string Title
@@ -165,8 +166,13 @@ namespace MyRepositoryClient.Controls
                 lastServerActivityDate = list.Last().Date;
             }
 
-            // A single bold font is shared by every date cell in this call.
-            Font boldFont = new Font(this.listViewServerActivity.Font, FontStyle.Bold);
+            // A single bold font is shared by every date cell in this call. The previous call's
+            // font went with its rows, cleared above.
+            if (boldFont != null)
+            {
+                boldFont.Dispose();
+            }
+            boldFont = new Font(this.listViewServerActivity.Font, FontStyle.Bold);
             // Walking backwards puts the newest entry at the top.
             for (int i = list.Count -1 ; i >=0 ; i--)
             {
