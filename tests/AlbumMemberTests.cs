@@ -46,20 +46,6 @@ namespace Tests
             return parent.Controls.OfType<T>().Concat(parent.Controls.Cast<Control>().SelectMany(c => All<T>(c))).ToArray();
         }
 
-        /// <summary>
-        /// Runs the action, answering OK to each modal dialog it opens; gives their number.
-        /// </summary>
-        private static int Answer(Action action)
-        {
-            HashSet<Form> answered = new HashSet<Form>();
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true })
-            {
-                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && answered.Add(f)).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
-                action();
-            }
-            return answered.Count;
-        }
-
         private string Picture(string name)
         {
             string file = Path.Combine(session.Folder, Guid.NewGuid().ToString("N"), name);
@@ -94,6 +80,32 @@ namespace Tests
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
             Assert.Equal("Bern", ((AlbumMember)logic.RetreiveAlbumMembers(album)[0]).CustomProperties[place]);
+        }
+
+        [Fact]
+        public void VersionButtonsReadTheCurrentVersionsRowAndNeedOne()
+        {
+            AlbumMember member = Insert("photo.png");
+            member = logic.InsertAlbumMember(MptCommandsEnum.C024_CreateNewVersionOfAlbumMember, member, Picture("photo.png"), null, null);
+            using (AlbumMemberDetail form = new AlbumMemberDetail(member))
+            {
+                form.Show();
+                Assert.Equal(1, Session.Field<DataGridView>(form, "dataGridViewVersions").CurrentRow.Index);
+            }
+            using (AlbumMemberDetail form = new AlbumMemberDetail(album))
+            {
+                form.Show();
+                // No versions row yet: the click does nothing.
+                Session.Field<Button>(form, "btnDownloadSelectedVersion").PerformClick();
+            }
+        }
+
+        [Fact]
+        public void CachedFilesStayInTheAlbumsFolderWhateverTheMembersName()
+        {
+            string folder = ClientLogic.GetAlbumPath(album.Id, logic.CacheDir.FullName);
+            foreach (string name in new[] { "../x.png", "..\\x.png" })
+                Assert.Equal(folder + "5_1_x.png", ClientLogic.GetOriginalFilePath(new AlbumMember { Id = 5, AlbumId = album.Id, Name = name }, 1, logic.CacheDir.FullName));
         }
 
         [Theory]
@@ -202,9 +214,9 @@ namespace Tests
                 MethodInfo insertVersion = typeof(MainClientForm).GetMethod("InsertVersion", Private);
 
                 // Asked, then refused for its extension; another name is asked about.
-                Assert.Equal(2, Answer(() => insertVersion.Invoke(main, new object[] { item, Picture("photo.jpg") })));
+                Assert.Equal(2, Session.Answer(() => insertVersion.Invoke(main, new object[] { item, Picture("photo.jpg") })));
                 Assert.Equal(1, ((AlbumMember)logic.RetreiveAlbumMembers(album)[0]).LastVersionNumber);
-                Assert.Equal(2, Answer(() => insertVersion.Invoke(main, new object[] { item, Picture("other.PNG") })));
+                Assert.Equal(2, Session.Answer(() => insertVersion.Invoke(main, new object[] { item, Picture("other.PNG") })));
                 member = (AlbumMember)item.Tag;
                 Assert.Equal(2, member.LastVersionNumber);
 
@@ -217,7 +229,7 @@ namespace Tests
 
                 IntPtr handle = main.listViewAlbumMembers.Handle;
                 item.Selected = true;
-                Assert.Equal(1, Answer(() => main.GetType().GetMethod("tsDeleteAlbumMember_Click", Private).Invoke(main, new object[] { main, null })));
+                Assert.Equal(1, Session.Answer(() => main.GetType().GetMethod("tsDeleteAlbumMember_Click", Private).Invoke(main, new object[] { main, null })));
                 Assert.Empty(logic.RetreiveAlbumMembers(album));
                 Assert.Empty(Directory.GetFiles(cache));
             }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Common.CBO;
 using MyRepositoryClient.Forms;
 using MyRepositoryClient.Logic;
+using Raltanex.MyRepository.Utils;
 using Raltanex.MyRepository.Utils.Exceptions;
 using Xunit;
 
@@ -79,6 +80,41 @@ namespace Tests
                 Application.ThreadException -= handler;
             }
             Assert.IsType<SocketException>(handled);
+        }
+
+        [Fact]
+        public void ASavedPasswordIsStoredEncryptedAndLogsInAgain()
+        {
+            using (Session session = new Session())
+            {
+                try
+                {
+                    foreach (string password in new[] { "secret", null })
+                    {
+                        BaseClientForm.CurrentClientLogic = new ClientLogic(null);
+                        using (ConnectForm form = new ConnectForm())
+                        {
+                            form.Show();
+                            Session.Field<TextBox>(form, "mPTServerAdrressTextBox").Text = "127.0.0.1";
+                            Session.Field<ComboBox>(form, "cbPort").Text = session.Server.Port.ToString();
+                            Session.Field<TextBox>(form, "txbUserName").Text = "admin";
+                            // The second time, the saved password stands in the field.
+                            if (password != null)
+                                Session.Field<Control>(form, "mtxbPassword").Text = password;
+                            Session.Field<CheckBox>(form, "chbSavePass").Checked = true;
+                            Session.Field<Button>(form, "btnConnect").PerformClick();
+                            Assert.Equal(DialogResult.OK, form.DialogResult);
+                        }
+                        BaseClientForm.CurrentClientLogic.StopService();
+                        Assert.NotEqual(Session.User("admin", "secret").PasswordAsHash.ByteArrayToHexaString(), Session.Settings["DefaultPassword"]);
+                    }
+                }
+                finally
+                {
+                    Session.Settings["DefaultPassword"] = String.Empty;
+                    Session.Settings.Save();
+                }
+            }
         }
 
         [Fact]

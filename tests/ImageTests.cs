@@ -189,5 +189,56 @@ namespace Tests
                 }
             }
         }
+
+        [Fact]
+        public void CorrectorOfAPhotoWithoutThumbnailsShowsThePlaceholder()
+        {
+            using (Session session = new Session())
+            {
+                ClientLogic logic = session.Connect();
+                BaseClientForm.CurrentClientLogic = logic;
+                // Text under a picture's name: the server keeps no thumbnails and no size for it.
+                File.WriteAllText(session.Folder + "a.png", "notes");
+                ListView list = List(logic.InsertAlbumMember(MptCommandsEnum.C023_CreateAlbumMember, new AlbumMember { AlbumId = NewAlbum(logic), Name = "a.png" }, session.Folder + "a.png", null, null));
+                using (ImageCorrectorForm form = new ImageCorrectorForm(list.SelectedItems))
+                {
+                    form.GetType().GetMethod("ImageCorrectorForm_Load", Private).Invoke(form, new object[] { form, EventArgs.Empty });
+                    Assert.NotNull(Session.Field<PictureBox>(form, "pictureBoxPreview").Image);
+                }
+            }
+        }
+
+        [Fact]
+        public void BrowserWithNoPictureAndNothingSelectedIgnoresKeysAndTheSlideShow()
+        {
+            using (Session session = new Session())
+            {
+                ClientLogic logic = session.Connect();
+                BaseClientForm.CurrentClientLogic = logic;
+                ListView list = new ListView();
+                list.Items.Add(new ListViewItem("n.txt") { Tag = Upload(session, logic, NewAlbum(logic), "n.txt", 0, 0, Color.Empty) });
+                object disabled = Session.Settings["SetSlideShowFormDisabled"];
+                object type = Session.Settings["SlideShowType"];
+                try
+                {
+                    Session.Settings["SetSlideShowFormDisabled"] = true;
+                    Session.Settings["SlideShowType"] = 1;
+                    using (BrowserForm form = new BrowserForm(list))
+                    {
+                        MethodInfo keyDown = form.GetType().GetMethod("BrowserForm_KeyDown", Private);
+                        foreach (Keys key in new[] { Keys.Home, Keys.End, Keys.C | Keys.Control, Keys.F11 })
+                            keyDown.Invoke(form, new object[] { form, new KeyEventArgs(key) });
+                        form.GetType().GetMethod("timerForSlideShow_Tick", Private).Invoke(form, new object[] { form, EventArgs.Empty });
+                        Assert.Equal(0, Session.Answer(() => keyDown.Invoke(form, new object[] { form, new KeyEventArgs(Keys.Delete) })));
+                        Assert.Null(Session.Field<AlbumMember>(form, "currentAM"));
+                    }
+                }
+                finally
+                {
+                    Session.Settings["SetSlideShowFormDisabled"] = disabled;
+                    Session.Settings["SlideShowType"] = type;
+                }
+            }
+        }
     }
 }

@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Windows.Forms;
 using Common.CBO;
 using MyRepositoryClient.Logic;
 using MyRepositoryServer;
@@ -33,6 +37,28 @@ namespace Tests
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// The client's settings, Properties.Settings.Default, which the client keeps internal.
+        /// </summary>
+        public static ApplicationSettingsBase Settings
+        {
+            get { return (ApplicationSettingsBase)typeof(ClientLogic).Assembly.GetType("Raltanex.MyRepositoryClient.Properties.Settings").GetProperty("Default").GetValue(null); }
+        }
+
+        /// <summary>
+        /// Runs the action, answering OK to each modal dialog it opens; gives their number.
+        /// </summary>
+        public static int Answer(Action action)
+        {
+            HashSet<Form> answered = new HashSet<Form>();
+            using (Timer timer = new Timer { Interval = 200, Enabled = true })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && answered.Add(f)).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                action();
+            }
+            return answered.Count;
         }
 
         public static UserItem User(string name, string password)

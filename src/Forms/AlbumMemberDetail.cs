@@ -101,6 +101,9 @@ namespace MyRepositoryClient.Forms
         private void SetControls()
         {
             btnRecord.Enabled = btnActivateSelectedVersion.Enabled = !isInsertMode && CurrentClientLogic.Connected;
+            // Download and activate work on the current versions row, so they need one.
+            btnDownloadSelectedVersion.Enabled = dataGridViewVersions.Rows.Count > 0;
+            btnActivateSelectedVersion.Enabled &= btnDownloadSelectedVersion.Enabled;
 
             playbackUserControl.Enabled = albumMember.HasVoiceComment;
             btnRemoveVoiceComment.Enabled = CurrentClientLogic.Connected && albumMember.HasVoiceComment;
@@ -161,6 +164,8 @@ namespace MyRepositoryClient.Forms
                         {
                             dataGridViewVersions.Rows[lastRow].Cells[0].Value = true;
                             dataGridViewVersions.Rows[lastRow].Selected = true;
+                            // Download and activate read the current row, so it follows the selection.
+                            dataGridViewVersions.CurrentCell = dataGridViewVersions.Rows[lastRow].Cells[1];
                             
                             LoadThumb(albumMember.CurrentVersionNumber);
                         }
@@ -268,7 +273,7 @@ namespace MyRepositoryClient.Forms
                         {
                             // The file stream is closed right after the copy, so the chosen file
                             // is not kept open while the dialog stays up.
-                            using (FileStream fs = new FileStream(openFileDialog.FileName, FileMode.Open))
+                            using (FileStream fs = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read))
                             {
                                 pictureBoxPreview.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(fs, false, false));
                             }

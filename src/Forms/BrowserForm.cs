@@ -175,14 +175,19 @@ namespace MyRepositoryClient.Forms
                     btnRight_Click(this, null);
                     return;
                 case Keys.Home:
-                    // First and Last throw when amView is empty, which happens when the album
-                    // shows no pictures.
-                    currentAM = amView.First<AlbumMember>();
-                    LoadPicture(false, currentAM);
+                    // amView is empty when the album shows no pictures; the picture then stays.
+                    if (amView.Count != 0)
+                    {
+                        currentAM = amView.First<AlbumMember>();
+                        LoadPicture(false, currentAM);
+                    }
                     return;
                 case Keys.End:
-                    currentAM = amView.Last<AlbumMember>();
-                    LoadPicture(false, currentAM);
+                    if (amView.Count != 0)
+                    {
+                        currentAM = amView.Last<AlbumMember>();
+                        LoadPicture(false, currentAM);
+                    }
                     return;
                 case Keys.Escape:
                     if (isDownloading)
@@ -212,14 +217,19 @@ namespace MyRepositoryClient.Forms
                     tsReloadImage_Click(this, null);
                     return;
                 case Keys.Delete:
-                    tsDelete_Click(this, null);
+                    // The key does what the button does, and only while the button is enabled.
+                    if (tsDelete.Enabled)
+                    {
+                        tsDelete_Click(this, null);
+                    }
                     return;
             }
         }
 
         private void tsDelete_Click(object sender, EventArgs e)
         {
-            if (MessageBoxUtils.WarningOkCancel(Resources.T035) != DialogResult.OK)
+            // With nothing selected when the window opened, there is no picture to delete.
+            if (currentAM == null || MessageBoxUtils.WarningOkCancel(Resources.T035) != DialogResult.OK)
             {
                 return;
             }
@@ -274,7 +284,11 @@ namespace MyRepositoryClient.Forms
         {
             // Copies with retention, so the image stays on the clipboard after the application
             // exits.
-            Clipboard.SetDataObject(pictureBox.Image, true);
+            // With nothing selected when the window opened, no picture is loaded.
+            if (pictureBox.Image != null)
+            {
+                Clipboard.SetDataObject(pictureBox.Image, true);
+            }
         }
 
         private void timerForSlideShow_Tick(object sender, EventArgs e)
@@ -287,8 +301,9 @@ namespace MyRepositoryClient.Forms
             if (num == 0 || num == 1)
             {
                 // At the last picture the slideshow wraps to the first, so it loops until stopped.
-                // If currentAM is not in amView, MoveNext leaves the picture unchanged.
-                if (currentAM == amView.Last<AlbumMember>())
+                // If currentAM is not in amView, MoveNext goes to the first picture; when the
+                // album shows no pictures, it leaves the picture unchanged.
+                if (amView.Count != 0 && currentAM == amView.Last<AlbumMember>())
                 {
                     currentAM = amView.First<AlbumMember>();
                     LoadPicture(false, currentAM);
@@ -405,10 +420,13 @@ namespace MyRepositoryClient.Forms
             // only for types 0 and 1.
             if (this.slideShowType == 1)
             {
-                // A shuffled slideshow always starts from the first item of the shuffled order,
-                // not from the picture that was on screen.
+                // A shuffled slideshow starts from the first item of the shuffled order, not from
+                // the picture that was on screen, unless the album shows no pictures.
                 ResetAlbumMembersView(true);
-                currentAM = amView.First<AlbumMember>();
+                if (amView.Count != 0)
+                {
+                    currentAM = amView.First<AlbumMember>();
+                }
             }
             else
             {
@@ -505,6 +523,7 @@ namespace MyRepositoryClient.Forms
             if (disposing && components != null)
             {
                 components.Dispose();
+                setSlideShowForm.Dispose();
             }
             base.Dispose(disposing);
         }

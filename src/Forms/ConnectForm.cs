@@ -40,7 +40,7 @@ namespace MyRepositoryClient.Forms
                 if (chbSavePass.Checked)
                 {
                     mtxbPassword.Text = "----------";
-                    this.userToLogin.PasswordAsHash = ArrayTools.StringValuesToByteArray(Settings.Default.DefaultPassword);
+                    this.userToLogin.PasswordAsHash = ProtectedData.Unprotect(ArrayTools.StringValuesToByteArray(Settings.Default.DefaultPassword), null, DataProtectionScope.CurrentUser);
                 }
             }
             catch
@@ -120,7 +120,8 @@ namespace MyRepositoryClient.Forms
             Settings.Default.DefaultUserName = txbUserName.Text;
             if (chbSavePass.Checked && !String.IsNullOrEmpty(mtxbPassword.Text) && this.userToLogin.PasswordAsHash != null)
             {
-                Settings.Default.DefaultPassword = userToLogin.PasswordAsHash.ByteArrayToHexaString();
+                // The hash logs in as the password does, so it is stored encrypted for this user.
+                Settings.Default.DefaultPassword = ProtectedData.Protect(userToLogin.PasswordAsHash, null, DataProtectionScope.CurrentUser).ByteArrayToHexaString();
             }
             else
             {

@@ -68,6 +68,7 @@ namespace MyRepositoryClient.Forms
                 this.ReloadCustomProperties();
                 this.customPropertiesGrid.SelectLastRow();
             }
+            frm.Dispose();
         }
 
         private void btnModify_Click(object sender, EventArgs e)
@@ -81,6 +82,7 @@ namespace MyRepositoryClient.Forms
                     this.ReloadCustomProperties();
                     this.customPropertiesGrid.SelectRow(selectedIndex);
                 }
+                frm.Dispose();
             }
         }
     }

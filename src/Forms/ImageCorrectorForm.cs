@@ -133,6 +133,11 @@ namespace MyRepositoryClient.Forms
                 pictureBoxPreviewOriginal.Image = Resources.BadFormat;
             }
 
+            if (pictureBoxPreviewOriginal.Image == null)
+            {
+                pictureBoxPreviewOriginal.Image = Resources.NoFile;
+            }
+
             // The preview always works on a copy of the original thumbnail. Each effect redraws
             // from that untouched original, so effects do not stack on one another.
             pictureBoxPreview.Image = new Bitmap(pictureBoxPreviewOriginal.Image);
@@ -191,6 +196,12 @@ namespace MyRepositoryClient.Forms
                     if (rdPercentage.Checked)
                     {
                         FileDetailInfo fileDetailInfo = CurrentClientLogic.RetreiveFileDetailInfo(listViewItems[index].Tag as AlbumMember);
+
+                        // A photo with no stored size is taken as 1024x768, as in the constructor.
+                        if (!fileDetailInfo.ImageSize.HasValue)
+                        {
+                            fileDetailInfo.ImageSize = new Size(1024, 768);
+                        }
 
                         // The percentage is applied to each photo's own stored size, not the first
                         // photo's. For example, 50% of 4000x3000 gives 2000x1500. The int cast

@@ -1119,6 +1119,7 @@ namespace MyRepositoryClient.Forms
 					Graphics G = Graphics.FromImage(bitmap);
 					G.FillRectangle(Brushes.Transparent, 0, 0, bitmap.Width, bitmap.Height);
 					G.DrawImage(image, (bitmap.Width - image.Width) / 2, (bitmap.Height - image.Height) / 2);
+					G.Dispose();
 					if (image != null) { image.Dispose(); }
 
 				}
@@ -1233,7 +1234,7 @@ namespace MyRepositoryClient.Forms
 					albumMember = CurrentClientLogic.InsertAlbumMember(MptCommandsEnum.C024_CreateNewVersionOfAlbumMember, albumMember, fileName, null, ProgressForm);
 					SetListView(albumMember, listViewItem, null);
 					ReloadThumb(albumMember, listViewItem);
-					UpdateLocalCache();
+					UpdateLocalCache(albumMember);
 					listViewAlbumMembers.Sort();
 				}
 			}
