@@ -87,9 +87,12 @@ namespace Tests
         {
             using (Session session = new Session())
             {
+                // The password as saved before it was stored encrypted.
+                string hash = Session.User("admin", "secret").PasswordAsHash.ByteArrayToHexaString();
+                Session.Settings["DefaultPassword"] = hash;
                 try
                 {
-                    foreach (string password in new[] { "secret", null })
+                    for (int i = 0; i < 2; i++)
                     {
                         BaseClientForm.CurrentClientLogic = new ClientLogic(null);
                         using (ConnectForm form = new ConnectForm())
@@ -98,15 +101,11 @@ namespace Tests
                             Session.Field<TextBox>(form, "mPTServerAdrressTextBox").Text = "127.0.0.1";
                             Session.Field<ComboBox>(form, "cbPort").Text = session.Server.Port.ToString();
                             Session.Field<TextBox>(form, "txbUserName").Text = "admin";
-                            // The second time, the saved password stands in the field.
-                            if (password != null)
-                                Session.Field<Control>(form, "mtxbPassword").Text = password;
-                            Session.Field<CheckBox>(form, "chbSavePass").Checked = true;
                             Session.Field<Button>(form, "btnConnect").PerformClick();
                             Assert.Equal(DialogResult.OK, form.DialogResult);
                         }
                         BaseClientForm.CurrentClientLogic.StopService();
-                        Assert.NotEqual(Session.User("admin", "secret").PasswordAsHash.ByteArrayToHexaString(), Session.Settings["DefaultPassword"]);
+                        Assert.NotEqual(hash, Session.Settings["DefaultPassword"]);
                     }
                 }
                 finally

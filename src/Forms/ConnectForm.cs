@@ -40,7 +40,16 @@ namespace MyRepositoryClient.Forms
                 if (chbSavePass.Checked)
                 {
                     mtxbPassword.Text = "----------";
-                    this.userToLogin.PasswordAsHash = ProtectedData.Unprotect(ArrayTools.StringValuesToByteArray(Settings.Default.DefaultPassword), null, DataProtectionScope.CurrentUser);
+                    byte[] savedPassword = ArrayTools.StringValuesToByteArray(Settings.Default.DefaultPassword);
+                    try
+                    {
+                        this.userToLogin.PasswordAsHash = ProtectedData.Unprotect(savedPassword, null, DataProtectionScope.CurrentUser);
+                    }
+                    catch (CryptographicException)
+                    {
+                        // Saved before it was stored encrypted: the next connect saves it encrypted.
+                        this.userToLogin.PasswordAsHash = savedPassword;
+                    }
                 }
             }
             catch
