@@ -433,7 +433,7 @@ namespace MyRepositoryClient.Forms
                 ProgressForm.ShowProgress(this);
 
                 string tempFileNameToDelete = CurrentClientLogic.RetreiveAlbumMemberFile(albumMember, version, ProgressForm, false);
-                FileSystemUtils.CopyWithOverwriteYesNoQuestion(this, tempFileNameToDelete, Path.Combine(folderBrowserDialog.SelectedPath, albumMember.Name));
+                FileSystemUtils.CopyWithOverwriteYesNoQuestion(this, tempFileNameToDelete, MainClientForm.CombineWithinFolder(folderBrowserDialog.SelectedPath, albumMember.Name));
 
                 ProgressForm.StopAndClose();
             }

@@ -800,7 +800,7 @@ namespace MyRepositoryClient.Forms
 			}
 		}
 
-		private static string CombineWithinFolder(string folder, string name)
+		internal static string CombineWithinFolder(string folder, string name)
 		{
 			// The base path ends with a separator so that a sibling folder sharing the same prefix
 			// does not pass the check. Example: base C:\Out\ rejects C:\Outside\x and a name such

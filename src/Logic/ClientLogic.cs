@@ -770,7 +770,7 @@ namespace MyRepositoryClient.Logic
 
       //Envia a versão de miniatura do arquivo
       Stream normalThumb = null;
-      string normalizedFile = Media.NormalizeOrientation(fileName, Path.Combine(CacheTempDir.FullName, Math.Abs(System.Guid.NewGuid().GetHashCode()) + albumMemberItem.Name));
+      string normalizedFile = Media.NormalizeOrientation(fileName, Path.Combine(CacheTempDir.FullName, Math.Abs(System.Guid.NewGuid().GetHashCode()) + Path.GetFileName(albumMemberItem.Name.Replace('\\', '/'))));
       if (!string.IsNullOrEmpty(normalizedFile))
         fileName = normalizedFile;
 
