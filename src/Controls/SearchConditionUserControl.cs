@@ -216,10 +216,10 @@ namespace MyRepositoryClient.Controls
             this.Controls.Remove(condition.PropCombo);
             this.Controls.Remove(condition.ValueControl);
             this.Controls.Remove(condition.RemoveButton);
+            // The remove link is not disposed: it may be the sender of the click being handled.
             condition.OperatorCombo.Dispose();
             condition.PropCombo.Dispose();
             condition.ValueControl.Dispose();
-            condition.RemoveButton.Dispose();
         }
 
         private void btnMinus_Click(object sender, EventArgs e)
@@ -240,8 +240,9 @@ namespace MyRepositoryClient.Controls
 
             // Point is a struct, so moving pLocation leaves startLocation untouched. Column
             // offsets are 0, 80, 425 and 660. The remove link sits 2 px lower to line up with the
-            // combos.
+            // combos. Locations are relative to the scrolled view, hence the scroll offset.
             Point pLocation = startLocation;
+            pLocation.Offset(AutoScrollPosition);
     
             
             foreach (ConditioRow row in conditionsControl)
