@@ -283,8 +283,7 @@ namespace MyRepositoryClient.Forms
         private void copyToolStripButton_Click(object sender, EventArgs e)
         {
             // Copies with retention, so the image stays on the clipboard after the application
-            // exits.
-            // With nothing selected when the window opened, no picture is loaded.
+            // exits. With nothing selected when the window opened, no picture is loaded.
             if (pictureBox.Image != null)
             {
                 Clipboard.SetDataObject(pictureBox.Image, true);

@@ -133,6 +133,7 @@ namespace MyRepositoryClient.Forms
                 pictureBoxPreviewOriginal.Image = Resources.BadFormat;
             }
 
+            // With neither thumbnail stored, the placeholder is shown, as in the member dialog.
             if (pictureBoxPreviewOriginal.Image == null)
             {
                 pictureBoxPreviewOriginal.Image = Resources.NoFile;
