@@ -42,11 +42,11 @@ namespace MyRepositoryClient.Forms
         private ToolStripButton tsModifyImage;
         private ToolStripButton tsReloadImage;
 
-        public MainClientForm ParrentClientForm
+        public MainClientForm ParentClientForm
         {
             get
             {
-                return (MainClientForm)base.Owner;
+                return (MainClientForm)Owner;
             }
         }
 
@@ -178,14 +178,14 @@ namespace MyRepositoryClient.Forms
                     // amView is empty when the album shows no pictures; the picture then stays.
                     if (amView.Count != 0)
                     {
-                        currentAM = amView.First<AlbumMember>();
+                        currentAM = amView.First();
                         LoadPicture(false, currentAM);
                     }
                     return;
                 case Keys.End:
                     if (amView.Count != 0)
                     {
-                        currentAM = amView.Last<AlbumMember>();
+                        currentAM = amView.Last();
                         LoadPicture(false, currentAM);
                     }
                     return;
@@ -245,15 +245,15 @@ namespace MyRepositoryClient.Forms
                     break;
                 }
             }
-            // Relies on Owner being a MainClientForm; the cast in ParrentClientForm throws for any
+            // Relies on Owner being a MainClientForm; the cast in ParentClientForm throws for any
             // other owner.
-            if (ParrentClientForm.currentAlbumMembers != null)
+            if (ParentClientForm.currentAlbumMembers != null)
             {
-                ParrentClientForm.currentAlbumMembers.Remove(currentAM.Id);
+                ParentClientForm.currentAlbumMembers.Remove(currentAM.Id);
             }
             BaseClientForm.CurrentFileCache.RemoveThumbs(currentAM, null);
             BaseClientForm.CurrentFileCache.RemoveVoiceComment(currentAM);
-            ParrentClientForm.UpdateLocalCache();
+            ParentClientForm.UpdateLocalCache();
             Close();
         }
 
@@ -296,15 +296,14 @@ namespace MyRepositoryClient.Forms
             {
                 return;
             }
-            int num = slideShowType;
-            if (num == 0 || num == 1)
+            if (slideShowType == 0 || slideShowType == 1)
             {
                 // At the last picture the slideshow wraps to the first, so it loops until stopped.
                 // If currentAM is not in amView, MoveNext goes to the first picture; when the
                 // album shows no pictures, it leaves the picture unchanged.
-                if (amView.Count != 0 && currentAM == amView.Last<AlbumMember>())
+                if (amView.Count != 0 && currentAM == amView.Last())
                 {
-                    currentAM = amView.First<AlbumMember>();
+                    currentAM = amView.First();
                     LoadPicture(false, currentAM);
                     return;
                 }
@@ -314,7 +313,7 @@ namespace MyRepositoryClient.Forms
 
         private void SetControls()
         {
-            tsModifyImage.Enabled = (tsDelete.Enabled = BaseClientForm.CurrentClientLogic.Connected);
+            tsModifyImage.Enabled = tsDelete.Enabled = BaseClientForm.CurrentClientLogic.Connected;
             if (tsOriginalFile.Checked)
             {
                 tsOriginalFile.Text = Resources.T036;
@@ -338,7 +337,7 @@ namespace MyRepositoryClient.Forms
         /// currentAM is null, even if a different albumMember is passed, so every caller passes
         /// currentAM.
         /// </summary>
-        private void LoadPicture(bool dontUserLocalCache, AlbumMember albumMember)
+        private void LoadPicture(bool dontUseLocalCache, AlbumMember albumMember)
         {
             if (currentAM == null)
             {
@@ -360,10 +359,10 @@ namespace MyRepositoryClient.Forms
             if (tsOriginalFile.Checked && Media.GetMediaType(albumMember.Name) == MediaType.Image)
             {
                 isDownloading = true;
-                string str = null;
+                string fileName = null;
                 try
                 {
-                    str = BaseClientForm.CurrentClientLogic.RetreiveAlbumMemberFile(albumMember, albumMember.CurrentVersionNumber, pictureBox, dontUserLocalCache);
+                    fileName = BaseClientForm.CurrentClientLogic.RetreiveAlbumMemberFile(albumMember, albumMember.CurrentVersionNumber, pictureBox, dontUseLocalCache);
                 }
                 finally
                 {
@@ -375,7 +374,7 @@ namespace MyRepositoryClient.Forms
                 }
                 // The file is decoded and copied into a new Bitmap inside using, so the picture
                 // box holds no handle on the file once the source image is disposed.
-                using (Image image = Media.LoadImage(str))
+                using (Image image = Media.LoadImage(fileName))
                 {
                     pictureBox.Image = new Bitmap(image);
                 }
@@ -410,7 +409,7 @@ namespace MyRepositoryClient.Forms
                 return;
             }
             fullScreenWindow.SetFullScreen(Color.Black);
-            toolStrip.Visible = (panel1.Visible = false);
+            toolStrip.Visible = panel1.Visible = false;
             pictureBox.Focus();
             timerForSlideShow.Interval = Settings.Default.TimeToNextSlide;
             timerForSlideShow.Enabled = true;
@@ -424,7 +423,7 @@ namespace MyRepositoryClient.Forms
                 ResetAlbumMembersView(true);
                 if (amView.Count != 0)
                 {
-                    currentAM = amView.First<AlbumMember>();
+                    currentAM = amView.First();
                 }
             }
             else
@@ -453,15 +452,14 @@ namespace MyRepositoryClient.Forms
             {
                 return;
             }
-            // ArrayTools.Shuffle is applied twice with the same Random. The cast uses as, so
-            // amView becomes null if Shuffle returns anything other than a List<AlbumMember>.
-            amView = (ArrayTools.Shuffle(random, ArrayTools.Shuffle(random, amView)) as List<AlbumMember>);
+            // ArrayTools.Shuffle is applied twice with the same Random.
+            amView = ArrayTools.Shuffle(random, ArrayTools.Shuffle(random, amView));
         }
 
         private void StopFullScreen()
         {
             fullScreenWindow.ExitFullScreen();
-            toolStrip.Visible = (panel1.Visible = true);
+            toolStrip.Visible = panel1.Visible = true;
             timerForSlideShow.Enabled = false;
             // Restores list order after a shuffled slideshow so that previous and next follow the
             // album again.

@@ -36,34 +36,34 @@ namespace MyRepositoryClient.Forms
         #region Class Properties
 
         /// <summary>
-        /// Walks every selected item and keeps the last one that is a photo and not an icon file,
-        /// despite the property's name. If none qualifies, the form is closed and a NoticeException
-        /// is thrown. The getter runs again on each read, so repeated reads repeat the loop.
+        /// Walks every selected item and keeps the last one that is a photo and not an icon file;
+        /// its size and thumbnail feed the preview. If none qualifies, the form is closed and a
+        /// NoticeException is thrown. The getter runs again on each read, so repeated reads repeat the loop.
         /// </summary>
-        private AlbumMember FirstAlbumMember
+        private AlbumMember PreviewAlbumMember
         {
             get 
             {
-                AlbumMember firstAlbumMember = null;
+                AlbumMember previewAlbumMember = null;
 
                 for (int index = 0; index < listViewItems.Count; index++)
                 {
                     if (Media.GetMediaType((listViewItems[index].Tag as AlbumMember).Name) == MediaType.Image
                         && !Media.IsIconFile((listViewItems[index].Tag as AlbumMember).Name))
                     {
-                        firstAlbumMember = listViewItems[index].Tag as AlbumMember;
+                        previewAlbumMember = listViewItems[index].Tag as AlbumMember;
                     }
                 }
 
 
-                if (firstAlbumMember == null)
+                if (previewAlbumMember == null)
                 {
                     this.Close();
 
                     throw new NoticeException(Resources.T074);
                 }
 
-                return firstAlbumMember; 
+                return previewAlbumMember; 
             }
         }
 
@@ -77,7 +77,7 @@ namespace MyRepositoryClient.Forms
         /// Gets the parent form.
         /// </summary>
         /// <value>The parent form.</value>
-        public MainClientForm ParrentClientForm
+        public MainClientForm ParentClientForm
         {
             get { return (MainClientForm)Owner; }
         }
@@ -86,15 +86,15 @@ namespace MyRepositoryClient.Forms
 
         #region Constructors
 
-        public ImageCorrectorForm(System.Windows.Forms.ListView.SelectedListViewItemCollection _listViewItems)
+        public ImageCorrectorForm(System.Windows.Forms.ListView.SelectedListViewItemCollection listViewItems)
         {
             InitializeComponent();
 
-            listViewItems = _listViewItems;
+            this.listViewItems = listViewItems;
 
-            // FirstAlbumMember can close the form and throw here, so the constructor fails when
+            // PreviewAlbumMember can close the form and throw here, so the constructor fails when
             // the selection holds no usable photo.
-            FileDetailInfo = CurrentClientLogic.RetreiveFileDetailInfo(FirstAlbumMember);
+            FileDetailInfo = CurrentClientLogic.RetreiveFileDetailInfo(PreviewAlbumMember);
 
             if (!FileDetailInfo.ImageSize.HasValue)
             {
@@ -106,7 +106,7 @@ namespace MyRepositoryClient.Forms
 
         #endregion Constructor
 
-        #region Form Evenets
+        #region Form Events
 
         private void ImageCorrectorForm_Load(object sender, EventArgs e)
         {
@@ -120,12 +120,12 @@ namespace MyRepositoryClient.Forms
 
             try
             {
-                pictureBoxPreviewOriginal.Image = CurrentClientLogic.RetreiveThumb(FirstAlbumMember, FirstAlbumMember.CurrentVersionNumber, "MiddleThumb");
+                pictureBoxPreviewOriginal.Image = CurrentClientLogic.RetreiveThumb(PreviewAlbumMember, PreviewAlbumMember.CurrentVersionNumber, "MiddleThumb");
 
                 //We want only the best preview but also local thumbs to preview, because I think it's usefull to let user play with on localy validated pictures.
                 if (pictureBoxPreviewOriginal.Image == null)
                 {
-                    pictureBoxPreviewOriginal.Image = CurrentClientLogic.RetreiveThumb(FirstAlbumMember, FirstAlbumMember.CurrentVersionNumber, "Thumb");
+                    pictureBoxPreviewOriginal.Image = CurrentClientLogic.RetreiveThumb(PreviewAlbumMember, PreviewAlbumMember.CurrentVersionNumber, "Thumb");
                 }
             }
             catch
@@ -159,7 +159,7 @@ namespace MyRepositoryClient.Forms
             }
         }
 
-        #endregion Form Evenets
+        #endregion Form Events
 
         #region Resize Panel
 
@@ -170,7 +170,7 @@ namespace MyRepositoryClient.Forms
             // The old preview bitmap is disposed before it is replaced. Otherwise a new GDI+
             // bitmap would be left behind on every toggle or slider move.
             if (pictureBoxPreview.Image != null)
-                ((System.Drawing.Image)pictureBoxPreview.Image).Dispose();
+                pictureBoxPreview.Image.Dispose();
 
             pictureBoxPreview.Image = new Bitmap(pictureBoxPreviewOriginal.Image);
         }
@@ -204,7 +204,7 @@ namespace MyRepositoryClient.Forms
                             fileDetailInfo.ImageSize = new Size(1024, 768);
                         }
 
-                        // The percentage is applied to each photo's own stored size, not the first
+                        // The percentage is applied to each photo's own stored size, not the preview
                         // photo's. For example, 50% of 4000x3000 gives 2000x1500. The int cast
                         // drops any fraction.
                         int width = (int)(fileDetailInfo.ImageSize.Value.Width * numWidth.Value / 100);
@@ -236,7 +236,7 @@ namespace MyRepositoryClient.Forms
                 return;
 
             // The ratio is height over width, to be multiplied by the new width. It always comes
-            // from the first photo's size, even when several photos are selected.
+            // from the preview photo's size, even when several photos are selected.
             CalculateSize(numWidth, numHeight,
                 (decimal)FileDetailInfo.ImageSize.Value.Height / (decimal)FileDetailInfo.ImageSize.Value.Width);
         }
@@ -314,39 +314,39 @@ namespace MyRepositoryClient.Forms
 
         private void rdRotateFlip_CheckedChanged(object sender, EventArgs e)
         {
-            RotateFliPreview();
+            RotateFlipPreview();
 
             gbRotateFlip.Enabled = rdRotateFlip.Checked;
         }
 
         private void rdRotateNoneFlipNone_CheckedChanged(object sender, EventArgs e)
         {
-            RotateFliPreview();
+            RotateFlipPreview();
         }
 
         private void rdRotate90FlipNone_CheckedChanged(object sender, EventArgs e)
         {
-            RotateFliPreview();
+            RotateFlipPreview();
         }
 
         private void rdRotate180FlipNone_CheckedChanged(object sender, EventArgs e)
         {
-            RotateFliPreview();
+            RotateFlipPreview();
         }
 
         private void rdRotate270FlipNone_CheckedChanged(object sender, EventArgs e)
         {
-            RotateFliPreview();
+            RotateFlipPreview();
         }
 
         private void rdRotateNoneFlipX_CheckedChanged(object sender, EventArgs e)
         {
-            RotateFliPreview();
+            RotateFlipPreview();
         }
 
         private void rdRotateNoneFlipY_CheckedChanged(object sender, EventArgs e)
         {
-            RotateFliPreview();
+            RotateFlipPreview();
         }
 
         /// <summary>
@@ -354,12 +354,12 @@ namespace MyRepositoryClient.Forms
         /// button's CheckedChanged calls this, so a single click can trigger it twice: once for the
         /// button that is cleared and once for the one that is set.
         /// </summary>
-        private void RotateFliPreview()
+        private void RotateFlipPreview()
         {
             RotateFlipType rotateFlipType = RotateFlipType.RotateNoneFlipNone;
 
             if (pictureBoxPreview.Image != null)
-                ((System.Drawing.Image)pictureBoxPreview.Image).Dispose();
+                pictureBoxPreview.Image.Dispose();
 
             foreach (Control control in gbRotateFlip.Controls)
             {
@@ -373,9 +373,9 @@ namespace MyRepositoryClient.Forms
                 }
             }
 
-            Bitmap imageToRorateFlip = new Bitmap(pictureBoxPreviewOriginal.Image);
-            imageToRorateFlip.RotateFlip(rotateFlipType);
-            pictureBoxPreview.Image = imageToRorateFlip;
+            Bitmap imageToRotateFlip = new Bitmap(pictureBoxPreviewOriginal.Image);
+            imageToRotateFlip.RotateFlip(rotateFlipType);
+            pictureBoxPreview.Image = imageToRotateFlip;
         }
 
         private void btnRotateFlipImages_Click(object sender, EventArgs e)
@@ -447,7 +447,7 @@ namespace MyRepositoryClient.Forms
         private void ApplyColorEffect()
         {
             if (pictureBoxPreview.Image != null)
-                ((System.Drawing.Image)pictureBoxPreview.Image).Dispose();
+                pictureBoxPreview.Image.Dispose();
 
             // Slider positions are scaled into effect factors. Brightness ranges from -10 to 10,
             // giving -0.5 to 0.5. Contrast ranges from 10 to 30, giving 0.5 to 1.5, with the
@@ -499,12 +499,12 @@ namespace MyRepositoryClient.Forms
         /// <summary>
         /// Refreshes the thumbnail in the owner's list view and then its local cache for the
         /// updated member. The owner must be a MainClientForm, otherwise the cast in
-        /// ParrentClientForm throws.
+        /// ParentClientForm throws.
         /// </summary>
         private void ReloadAlbumMember(AlbumMember albumMember, ListViewItem listViewItem)
         {
-            ParrentClientForm.ReloadThumb(albumMember, listViewItem);
-            ParrentClientForm.UpdateLocalCache(albumMember);
+            ParentClientForm.ReloadThumb(albumMember, listViewItem);
+            ParentClientForm.UpdateLocalCache(albumMember);
         }
         
     }
