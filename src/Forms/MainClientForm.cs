@@ -114,11 +114,11 @@ namespace MyRepositoryClient.Forms
 		{
 			#region Initializations
 
-			// Server ctivity panel
+			// Server activity panel
 			serverActivityPanel.Title = Resources.T086;
 
 			// Status label
-			tsOnlineStatus.Init((Image)Resources.Connected, (Image)Resources.disconnect, "Conn", Resources.T002); 
+			tsOnlineStatus.Init(Resources.Connected, Resources.disconnect, "Conn", Resources.T002); 
 
 			// Pluginy
 			PluginContainer = new PluginContainer("ClientPlugins", this);
@@ -468,7 +468,7 @@ namespace MyRepositoryClient.Forms
             linkLabel2.Text = Resources.T087;
 
 		    int itemCount;
-			bool fulltextReachedLimit = false;
+			bool searchReachedLimit = false;
 			if (searchForm.ShowDialog() == DialogResult.OK)
 			{
 			    try
@@ -491,7 +491,7 @@ namespace MyRepositoryClient.Forms
 			            if (fulltextResults.Count > itemCount)
 			            {
 			                fulltextResults.Remove(fulltextResults.Last().Key);
-			                fulltextReachedLimit = true;
+			                searchReachedLimit = true;
 			            }
 			            // standard search
 			            AlbumMemberSearcher searcher = new AlbumMemberSearcher();
@@ -522,7 +522,7 @@ namespace MyRepositoryClient.Forms
 			            if (results.Count > itemCount)
 			            {
 			                results.RemoveAt(results.Count - 1);
-			                fulltextReachedLimit = true;
+			                searchReachedLimit = true;
 			            }
 						resultCount = results.Count;
 			        }
@@ -592,7 +592,7 @@ namespace MyRepositoryClient.Forms
 			        fulltextResults = null;
 			        results = null;
 			        SimpleProgressForm.StopAndClose();
-			        if (fulltextReachedLimit)
+			        if (searchReachedLimit)
 			        {
 			            MessageBoxUtils.InfoOkFormat(Resources.T084, new object[] {itemCount});
 			        }
@@ -727,7 +727,7 @@ namespace MyRepositoryClient.Forms
 			if (treeViewAlbums.SelectedNode.Tag is AlbumItem &&
 				albumMemberDetail.ShowDialog(this) == DialogResult.OK)
 			{
-				ListViewItem lvi = listViewAlbumMembers.Items.Add(albumMemberDetail.UpdatedAlbumMember.Name.ToString());
+				ListViewItem lvi = listViewAlbumMembers.Items.Add(albumMemberDetail.UpdatedAlbumMember.Name);
 				SetListView(albumMemberDetail.UpdatedAlbumMember, lvi, null);
 				ReloadThumb(albumMemberDetail.UpdatedAlbumMember, lvi);
 				if (!currentAlbumMembers.Contains(albumMemberDetail.UpdatedAlbumMember))
@@ -950,21 +950,21 @@ namespace MyRepositoryClient.Forms
 			// TreeSortOrder 1 means ascending and 2 descending. TreeSortProp 0 sorts by name and 1
 			// by insert date; the date sort is applied to the list already sorted by name, so
 			// equal dates keep their name order.
-			var dictSortedCategories =
+			var sortedCategories =
                   Settings.Default.TreeSortOrder == 1 ? this.ListFromOD<CategoryItem>(CurrentClientLogic.Categories).OrderBy(r => r.Name).ToList() :
                     this.ListFromOD<CategoryItem>(CurrentClientLogic.Categories).OrderByDescending(r => r.Name).ToList();
 			if (Settings.Default.TreeSortProp == 1)
 			{
 				this.tsBtnSortByName.Image = null;
 				this.tsBtnSortByInsertDate.Image = imgSort;
-				dictSortedCategories =
-                    Settings.Default.TreeSortOrder == 1 ? dictSortedCategories.OrderBy(r => r.DateOfInsertToSystem).ToList() :
-                        dictSortedCategories.OrderByDescending(r => r.DateOfInsertToSystem).ToList();
+				sortedCategories =
+                    Settings.Default.TreeSortOrder == 1 ? sortedCategories.OrderBy(r => r.DateOfInsertToSystem).ToList() :
+                        sortedCategories.OrderByDescending(r => r.DateOfInsertToSystem).ToList();
 			}
 
-			for (int i = 0; i < dictSortedCategories.Count; i++)
+			for (int i = 0; i < sortedCategories.Count; i++)
 			{
-				CategoryItem category = (CategoryItem)dictSortedCategories[i];
+				CategoryItem category = sortedCategories[i];
 				// A category is listed if it is public, the user is an administrator, or the user
 				// holds a right on it. Only administrators can see the categories shown grayed
 				// with an asterisk.
@@ -982,17 +982,17 @@ namespace MyRepositoryClient.Forms
 				}
 			}
 			
-			var dictSortedAlbums = Settings.Default.TreeSortOrder == 1 ? this.ListFromOD<AlbumItem>(CurrentClientLogic.Albums).OrderBy(r => r.Name).ToList() :
+			var sortedAlbums = Settings.Default.TreeSortOrder == 1 ? this.ListFromOD<AlbumItem>(CurrentClientLogic.Albums).OrderBy(r => r.Name).ToList() :
                 this.ListFromOD<AlbumItem>(CurrentClientLogic.Albums).OrderByDescending(r => r.Name).ToList();
 			if (Settings.Default.TreeSortProp == 1)
 			{
-				dictSortedAlbums = Settings.Default.TreeSortOrder == 1 ? dictSortedAlbums.OrderBy(r => r.DateOfInsertToSystem).ToList() :
-                    dictSortedAlbums.OrderByDescending(r => r.DateOfInsertToSystem).ToList();
+				sortedAlbums = Settings.Default.TreeSortOrder == 1 ? sortedAlbums.OrderBy(r => r.DateOfInsertToSystem).ToList() :
+                    sortedAlbums.OrderByDescending(r => r.DateOfInsertToSystem).ToList();
 			}
 			
-			for (int i = 0; i < dictSortedAlbums.Count; i++)
+			for (int i = 0; i < sortedAlbums.Count; i++)
 			{
-				AlbumItem album = dictSortedAlbums[i];
+				AlbumItem album = sortedAlbums[i];
 				// An album appears only when its category node was added, so albums in hidden
 				// categories are skipped. Category nodes are keyed by their id as a string.
 				if (treeViewAlbums.Nodes.ContainsKey(album.CategoryId.ToString()))
@@ -1066,7 +1066,7 @@ namespace MyRepositoryClient.Forms
 					SimpleProgressForm.Title = string.Format(Resources.T049, i + 1, currentAlbumMembers.Count);
 					SimpleProgressForm.PerformStep();
 					AlbumMember albumMember = currentAlbumMembers[i] as AlbumMember;
-					listViewItems[i] = new ListViewItem(albumMember.Name.ToString());
+					listViewItems[i] = new ListViewItem(albumMember.Name);
 					SetListView(albumMember, listViewItems[i], null);
 					ReloadThumb(albumMember, listViewItems[i]);
 				}
@@ -1259,7 +1259,7 @@ namespace MyRepositoryClient.Forms
 					albumMember.AlbumId = SelectedAlbum.Id;
 					albumMember.Name = Path.GetFileName(files[i]);
 					albumMember = CurrentClientLogic.InsertAlbumMember(MptCommandsEnum.C023_CreateAlbumMember, albumMember, files[i], null, ProgressForm);
-					ListViewItem lvi = listViewAlbumMembers.Items.Add(albumMember.Name.ToString());
+					ListViewItem lvi = listViewAlbumMembers.Items.Add(albumMember.Name);
 					SetListView(albumMember, lvi, null);
 					ReloadThumb(albumMember, lvi);
 					if (!currentAlbumMembers.Contains(albumMember))
@@ -1444,7 +1444,7 @@ namespace MyRepositoryClient.Forms
 			}
 		}
 
-		private void CopyFromListView(DataObject dd)
+		private void CopyFromListView(DataObject dataObject)
 		{
 			try
 			{
@@ -1458,10 +1458,10 @@ namespace MyRepositoryClient.Forms
 					fileNames[i] = fileName;
 				}
 				ProgressForm.StopAndClose();
-				dd.SetData(DataFormats.FileDrop, fileNames);
+				dataObject.SetData(DataFormats.FileDrop, fileNames);
 				// The FromListView marker lets the drop and paste handlers reject data that came
 				// from this same list.
-				dd.SetData("FromListView", "");
+				dataObject.SetData("FromListView", "");
 			}
 			catch (NoticeException ne)
 			{
@@ -1669,7 +1669,7 @@ namespace MyRepositoryClient.Forms
 
 		private void tsBtnSortByName_Click(object sender, EventArgs e)
 		{
-			var sortType = 0;
+			byte sortType = 0;
 			// Clicking the button of the current sort property toggles between 1 and 2; switching
 			// to the other property starts again at ascending.
 			if (Settings.Default.TreeSortProp != sortType)
@@ -1682,14 +1682,14 @@ namespace MyRepositoryClient.Forms
 				// order toggling
                 Settings.Default.TreeSortOrder = Settings.Default.TreeSortOrder == 1 ? (byte)2 : (byte)1;
 			}
-			Settings.Default.TreeSortProp = 0;
+			Settings.Default.TreeSortProp = sortType;
 
 			ReloadDatabase();
 		}
 
 		private void tsBtnSortByInsertDate_Click(object sender, EventArgs e)
 		{
-			var sortType = 1;
+			byte sortType = 1;
             if (Settings.Default.TreeSortProp != sortType)
 			{
 				// ascending order sorting by default
@@ -1700,7 +1700,7 @@ namespace MyRepositoryClient.Forms
 				// order toggling
 				Settings.Default.TreeSortOrder = Settings.Default.TreeSortOrder == 1 ? (byte)2 : (byte)1;
 			}
-			Settings.Default.TreeSortProp = 1;
+			Settings.Default.TreeSortProp = sortType;
 
 			ReloadDatabase();
 		}
