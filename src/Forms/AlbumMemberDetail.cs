@@ -328,18 +328,14 @@ namespace MyRepositoryClient.Forms
             // version that is already active only shows a message and changes nothing.
             short newActiveVersion = (short)(dataGridViewVersions.CurrentRow.Index + 1);
 
-            string mess;
             if (newActiveVersion == albumMember.CurrentVersionNumber)
             {
-                mess = Resources.T039;
-
-                MessageBoxUtils.InfoOk(mess);
+                MessageBoxUtils.InfoOk(Resources.T039);
 
                 return;
             }
 
-            DialogResult dllRet = MessageBoxUtils.QuestionOkCancel(string.Format(Resources.T032, newActiveVersion));
-            if (dllRet == DialogResult.OK)
+            if (MessageBoxUtils.QuestionOkCancel(string.Format(Resources.T032, newActiveVersion)) == DialogResult.OK)
             {
                 albumMember.CurrentVersionNumber = newActiveVersion;
                 albumMember = CurrentClientLogic.UpdateCurrentVersionOfAlbumMember(albumMember);
@@ -432,8 +428,8 @@ namespace MyRepositoryClient.Forms
                 ProgressForm.Title = string.Format(Resources.T048, 1, 1);
                 ProgressForm.ShowProgress(this);
 
-                string tempFileNameToDelete = CurrentClientLogic.RetreiveAlbumMemberFile(albumMember, version, ProgressForm, false);
-                FileSystemUtils.CopyWithOverwriteYesNoQuestion(this, tempFileNameToDelete, MainClientForm.CombineWithinFolder(folderBrowserDialog.SelectedPath, albumMember.Name));
+                string cachedFileName = CurrentClientLogic.RetreiveAlbumMemberFile(albumMember, version, ProgressForm, false);
+                FileSystemUtils.CopyWithOverwriteYesNoQuestion(this, cachedFileName, MainClientForm.CombineWithinFolder(folderBrowserDialog.SelectedPath, albumMember.Name));
 
                 ProgressForm.StopAndClose();
             }

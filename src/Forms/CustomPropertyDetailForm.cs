@@ -32,8 +32,8 @@ namespace MyRepositoryClient.Forms {
             // liste des options
             chLbRegExOptions.Items.Clear();
             // Replaces the nine designer-filled string items, so every entry is a GenericDuoCBO
-            // whose SecondObject the casts at 52 and 77 rely on; a plain string item would make
-            // those casts yield null.
+            // whose SecondObject the casts below rely on; a plain string item would make those
+            // casts yield null.
             chLbRegExOptions.Items.Add(new GenericDuoCBO<String, RegexOptions>(RegexOptions.IgnoreCase.ToString(), RegexOptions.IgnoreCase));
             chLbRegExOptions.Items.Add(new GenericDuoCBO<String, RegexOptions>(RegexOptions.Multiline.ToString(), RegexOptions.Multiline));
             chLbRegExOptions.Items.Add(new GenericDuoCBO<String, RegexOptions>(RegexOptions.ExplicitCapture.ToString(), RegexOptions.ExplicitCapture));
@@ -47,7 +47,7 @@ namespace MyRepositoryClient.Forms {
                 rdTypeNumber.Checked = (_editedProp.Type == TypeCode.Double);
                 // The type is fixed once a property exists; only name, pattern, options and
                 // message can change.
-                rdTypeNumber.Enabled = (rdTypeText.Enabled = false);
+                rdTypeNumber.Enabled = rdTypeText.Enabled = false;
                 txbName.Text = _editedProp.Name;
                 txbRegEx.Text = _editedProp.RegularExpression;
                 txbRegExErrorMessage.Text = _editedProp.RegExErrorMessage;
@@ -124,7 +124,7 @@ namespace MyRepositoryClient.Forms {
 
         private void chbRegEx_CheckedChanged(object sender, EventArgs e) {
             txbRegExErrorMessage.Enabled
-                = (chLbRegExOptions.Enabled = (txbRegEx.Enabled = chbRegEx.Checked));
+                = chLbRegExOptions.Enabled = txbRegEx.Enabled = chbRegEx.Checked;
         }
 
         /// <summary>
