@@ -175,13 +175,13 @@ namespace Tests
                     reload.Invoke(main, null);
 
                     ServerActivityPanel panel = Session.Field<ServerActivityPanel>(main, "serverActivityPanel");
-                    ListViewItem[] rows = panel.InnerListBox.Items.Cast<ListViewItem>().ToArray();
+                    ListViewItem[] rows = panel.InnerListView.Items.Cast<ListViewItem>().ToArray();
                     Assert.Equal(new[] { "Lakes", "Trips" }, rows.Select(r => r.SubItems[4].Text));
                     Assert.Equal(new[] { true, false }, rows.Select(r => r.BackColor == Color.FromArgb(0xE6, 0xFF, 0xDC)));
 
                     MethodInfo key = typeof(ServerActivityPanel).GetMethod("listViewServerActivity_PreviewKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
-                    key.Invoke(panel, new object[] { panel.InnerListBox, new PreviewKeyDownEventArgs(Keys.Control | Keys.A) });
-                    key.Invoke(panel, new object[] { panel.InnerListBox, new PreviewKeyDownEventArgs(Keys.Control | Keys.C) });
+                    key.Invoke(panel, new object[] { panel.InnerListView, new PreviewKeyDownEventArgs(Keys.Control | Keys.A) });
+                    key.Invoke(panel, new object[] { panel.InnerListView, new PreviewKeyDownEventArgs(Keys.Control | Keys.C) });
                     string[] lines = Clipboard.GetText().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     Assert.Equal("\tDate\tUser\tAction\tTarget\t", lines[0]);
                     Assert.Equal(new[] { "1", "2" }, lines.Skip(1).Select(l => l.Split('\t')[0]));

@@ -119,10 +119,10 @@ namespace MyRepositoryClient.Controls
         public void AddConditionsRow()
         {
             //Controle contenant le bouton de suppression
-            LinkLabel lAdd = new LinkLabel();
-            lAdd.Text = Raltanex.MyRepositoryClient.Properties.Resources.T085;
+            LinkLabel lRemove = new LinkLabel();
+            lRemove.Text = Raltanex.MyRepositoryClient.Properties.Resources.T085;
             // The link removes its own row, which it finds through its Tag.
-            lAdd.Click += new EventHandler(this.btnMinus_Click);
+            lRemove.Click += new EventHandler(this.btnMinus_Click);
 
             //Contrôle pour le type de propriété
             ComboBox cbProperty = new ComboBox();
@@ -163,12 +163,12 @@ namespace MyRepositoryClient.Controls
             tbValue.Size = new Size(200, 22);
 
             //Création d'une nouvelle ligne pour la ligne de condition.
-            conditionsControl.Add(new ConditioRow { PropCombo = cbProperty, OperatorCombo = cbOperator, ValueControl = tbValue,RemoveButton = lAdd });
+            conditionsControl.Add(new ConditioRow { PropCombo = cbProperty, OperatorCombo = cbOperator, ValueControl = tbValue,RemoveButton = lRemove });
             //On positionne la condition sur la dernière ligne.
             LocateControls();
 
             //Initialisation des tags de contrôle pour la gestion des évènements.
-            lAdd.Tag = conditionsControl.Last();
+            lRemove.Tag = conditionsControl.Last();
             // The Tags must be set before the handler below runs, because the handler reads the
             // row from sender.Tag.
             cbProperty.Tag = conditionsControl.Last();
@@ -178,7 +178,7 @@ namespace MyRepositoryClient.Controls
                 cbProperty,
                 cbOperator,
                 tbValue,
-                lAdd
+                lRemove
             });
 
             this.ScrollControlIntoView(tbValue);
@@ -357,7 +357,7 @@ namespace MyRepositoryClient.Controls
                 }
 
                 //On ajoute la condition.
-                searcher.AddCriterium(SelectedPropCaption(row.PropCombo), (Object)SelectedProp(row.PropCombo), condition, (SearchOperatorEnum)row.OperatorCombo.SelectedValue);
+                searcher.AddCriterium(SelectedPropCaption(row.PropCombo), SelectedProp(row.PropCombo), condition, (SearchOperatorEnum)row.OperatorCombo.SelectedValue);
             }
 
             // Rows are removed after the loop because removing them inside the foreach would break
@@ -396,29 +396,26 @@ namespace MyRepositoryClient.Controls
              this.Controls.Remove(row.ValueControl);
              row.ValueControl.Dispose();
 
-             TypeCode ptype = SelectedPropType(row.PropCombo);
-
-
-             switch (ptype)
+             switch (SelectedPropType(row.PropCombo))
             {
                 case System.TypeCode.Boolean:
-                    CheckBox cboBool = new CheckBox();
-                    row.ValueControl = cboBool;
+                    CheckBox chkBool = new CheckBox();
+                    row.ValueControl = chkBool;
                     searchOperators.RemoveRange(1, searchOperators.Count - 1);
                     break;
                 case System.TypeCode.DateTime:
 
-                    DateTimePicker cboDateTime = new DateTimePicker();
-                    cboDateTime.Size = new Size(200, 22);
-                    cboDateTime.Format = DateTimePickerFormat.Custom;
+                    DateTimePicker dtpDateTime = new DateTimePicker();
+                    dtpDateTime.Size = new Size(200, 22);
+                    dtpDateTime.Format = DateTimePickerFormat.Custom;
                    
                     // With a short date pattern of "dd/MM/yyyy", the format becomes "dd/MM/yyyy ;
                     // H:mm".
-                    cboDateTime.CustomFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " ; H:mm";
+                    dtpDateTime.CustomFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " ; H:mm";
 
                  
                     
-                    row.ValueControl = cboDateTime;
+                    row.ValueControl = dtpDateTime;
                     searchOperators.RemoveRange(6, searchOperators.Count - 6);
                     break;
                 case System.TypeCode.UInt16:
@@ -453,16 +450,16 @@ namespace MyRepositoryClient.Controls
                     {
                         //Chargement de la liste des catégories (cas propriété catégorie)
                         BaseClientForm.CurrentClientLogic.ReloadCustomProperties();
-                        List<CategoryItem> Categories = new List<CategoryItem>();
+                        List<CategoryItem> categories = new List<CategoryItem>();
                         for (int i = 0; i < BaseClientForm.CurrentClientLogic.Categories.Count; i++)
                         {
-                            Categories.Add((CategoryItem)BaseClientForm.CurrentClientLogic.Categories[i]);
+                            categories.Add((CategoryItem)BaseClientForm.CurrentClientLogic.Categories[i]);
                         }
 
                         ComboBox cboCategories = new ComboBox();
                         cboCategories.DropDownStyle = ComboBoxStyle.DropDownList;
                         cboCategories.Size = new Size(202, 24);
-                        cboCategories.DataSource = Categories;
+                        cboCategories.DataSource = categories;
                         cboCategories.ValueMember = "Id";
                         cboCategories.DisplayMember = "Name";
 
@@ -471,26 +468,26 @@ namespace MyRepositoryClient.Controls
                     }
                     else
                     {
-                        NumericUpDown cboUints = new NumericUpDown();
-                        cboUints.Size = new Size(145, 22);
+                        NumericUpDown numUInts = new NumericUpDown();
+                        numUInts.Size = new Size(145, 22);
                         // The range 0..4294967295 with no decimals matches the UInt32 conversion
                         // in SetAlbumMemberSearcher.
-                        cboUints.Maximum = new Decimal(UInt32.MaxValue);
-                        cboUints.Minimum = new Decimal(UInt32.MinValue);
-                        cboUints.DecimalPlaces = 0;
-                        row.ValueControl = cboUints;
+                        numUInts.Maximum = new Decimal(UInt32.MaxValue);
+                        numUInts.Minimum = new Decimal(UInt32.MinValue);
+                        numUInts.DecimalPlaces = 0;
+                        row.ValueControl = numUInts;
                         searchOperators.RemoveRange(6, searchOperators.Count - 6);
                     
                     }
                     
                     break;
                 case System.TypeCode.Int16:
-                    NumericUpDown cboInt16 = new NumericUpDown();
-                    cboInt16.Size = new Size(145, 22);
-                    cboInt16.Maximum = new Decimal(Int16.MaxValue);
-                    cboInt16.Minimum = new Decimal(Int16.MinValue);
-                    cboInt16.DecimalPlaces = 0;
-                    row.ValueControl = cboInt16;
+                    NumericUpDown numInt16 = new NumericUpDown();
+                    numInt16.Size = new Size(145, 22);
+                    numInt16.Maximum = new Decimal(Int16.MaxValue);
+                    numInt16.Minimum = new Decimal(Int16.MinValue);
+                    numInt16.DecimalPlaces = 0;
+                    row.ValueControl = numInt16;
                     searchOperators.RemoveRange(6, searchOperators.Count - 6);
 
                     break;

@@ -37,7 +37,7 @@ namespace MyRepositoryClient.Controls
             set { lblHeader.Text = value; }
         }
 
-        public ListView InnerListBox
+        public ListView InnerListView
         {
             get { return listViewServerActivity; }
         }
@@ -130,7 +130,7 @@ namespace MyRepositoryClient.Controls
 
         #region Gestion des actions du panel d'activité du serveur.
 
-        private void MonitorPanel_Load(object sender, EventArgs e)
+        private void ServerActivityPanel_Load(object sender, EventArgs e)
         {
             // Fill makes the list take all the space below the docked header.
             listViewServerActivity.Dock = DockStyle.Fill;
@@ -176,7 +176,7 @@ namespace MyRepositoryClient.Controls
             // Walking backwards puts the newest entry at the top.
             for (int i = list.Count -1 ; i >=0 ; i--)
             {
-                GlobalHistory member = list[i];
+                GlobalHistory activity = list[i];
 
                 ListViewItem item = new ListViewItem();
 
@@ -185,13 +185,13 @@ namespace MyRepositoryClient.Controls
                 // Without this, the per-cell font and back colours would be ignored.
                 item.UseItemStyleForSubItems = false;
 
-                item.SubItems.Add(member.Date.ToString(),item.ForeColor,item.BackColor,boldFont);
-                item.SubItems.Add(member.UserName.ToString());
-                item.SubItems.Add(member.Action.ToString());
-                item.SubItems.Add(member.Target);
+                item.SubItems.Add(activity.Date.ToString(),item.ForeColor,item.BackColor,boldFont);
+                item.SubItems.Add(activity.UserName);
+                item.SubItems.Add(activity.Action);
+                item.SubItems.Add(activity.Target);
 
                 //Mise en évidence d'une activité récente.
-                if (member.Date > firstServerActivityDate)
+                if (activity.Date > firstServerActivityDate)
                 {
                     // The comparison is strict, so an entry exactly at the threshold is not
                     // highlighted. The item's BackColor covers the index cell.
@@ -222,7 +222,7 @@ namespace MyRepositoryClient.Controls
 
         #region Evènements
 
-        private void MonitorPanel_Resize(object sender, EventArgs e)
+        private void ServerActivityPanel_Resize(object sender, EventArgs e)
         {
             this.ArrangeListViews();
         }
@@ -233,9 +233,9 @@ namespace MyRepositoryClient.Controls
             if (e.Control && e.KeyCode == Keys.A)
             {
                 // Select-all is handled here because Ctrl+A does not select every item on its own.
-                foreach (object item in listViewServerActivity.Items)
+                foreach (ListViewItem item in listViewServerActivity.Items)
                 {
-                    ((ListViewItem)item).Selected = true;
+                    item.Selected = true;
                 }
             }
 
@@ -416,9 +416,9 @@ namespace MyRepositoryClient.Controls
 			this.Margin = new System.Windows.Forms.Padding(4);
 			this.Name = "ServerActivityPanel";
 			this.Size = new System.Drawing.Size(1100, 140);
-			this.Load += new System.EventHandler(this.MonitorPanel_Load);
+			this.Load += new System.EventHandler(this.ServerActivityPanel_Load);
 			this.Leave += new System.EventHandler(this.ServerActivityPanel_Leave);
-			this.Resize += new System.EventHandler(this.MonitorPanel_Resize);
+			this.Resize += new System.EventHandler(this.ServerActivityPanel_Resize);
 			this.Enter += new System.EventHandler(this.ServerActivityPanel_Enter);
 			
 			this.panelHeader.ResumeLayout(false);
