@@ -101,9 +101,9 @@ namespace MyRepositoryClient.Logic
 
                         foreach (UInt16 key in keys)
                             if (selectedAlbumMember.CustomProperties[key] is double)
-                                selectedAlbumMember.CustomProperties[key] = (Double)1984.264;
+                                selectedAlbumMember.CustomProperties[key] = 1984.264;
                             else
-                                selectedAlbumMember.CustomProperties[key] = (String)"UDPDATE_1984.264";
+                                selectedAlbumMember.CustomProperties[key] = "UDPDATE_1984.264";
 
                         selectedAlbumMember = logic.UpdateAlbumMember(selectedAlbumMember);
 
@@ -196,9 +196,9 @@ namespace MyRepositoryClient.Logic
 
         public AlbumMember GetRandomAlbumMember(AlbumItem album)
         {
-            var albums = logic.RetreiveAlbumMembers(album);
+            var albumMembers = logic.RetreiveAlbumMembers(album);
             // Returns null for an album with no members; callers check for null before use.
-            return albums.Count > 0 ? (AlbumMember)albums[random.Next(albums.Count)] : null;
+            return albumMembers.Count > 0 ? (AlbumMember)albumMembers[random.Next(albumMembers.Count)] : null;
         }
 
         public AlbumItem GetRandomAlbum()
@@ -217,16 +217,16 @@ namespace MyRepositoryClient.Logic
         /// For each member: insert, update the returned copy, then add a version of it, all with no
         /// file path.
         /// </summary>
-        public void CreateAlbumMembers(AlbumItem parrentAlbum, int albumMembersCount)
+        public void CreateAlbumMembers(AlbumItem parentAlbum, int albumMembersCount)
         {
             for (int i = 0; i < albumMembersCount; i++)
             {
-                AlbumMember albAlbumMember = new AlbumMember();
-                albAlbumMember.Name = i + " Skusobny Text ako nazov";
-                albAlbumMember.AlbumId = parrentAlbum.Id;
+                AlbumMember albumMember = new AlbumMember();
+                albumMember.Name = i + " Skusobny Text ako nazov";
+                albumMember.AlbumId = parentAlbum.Id;
 
                 //insert
-                AlbumMember am = logic.InsertAlbumMember(MptCommandsEnum.C023_CreateAlbumMember, albAlbumMember, null, null, null);
+                AlbumMember am = logic.InsertAlbumMember(MptCommandsEnum.C023_CreateAlbumMember, albumMember, null, null, null);
 
                 //update
                 AlbumMember am1 = logic.UpdateAlbumMember(am);

@@ -27,9 +27,9 @@ namespace MyRepositoryClient.Logic
         private String cacheDir;
         private byte cacheLevel = 1;
 
-        public FileCache(String cahceDir, byte cacheLevel)
+        public FileCache(String cacheDir, byte cacheLevel)
         {
-            this.cacheDir = cahceDir;
+            this.cacheDir = cacheDir;
             this.cacheLevel = cacheLevel;
         }
 
@@ -347,7 +347,7 @@ namespace MyRepositoryClient.Logic
             else  //remove only the specified versions
             {
                 foreach (short version in versionsToRemove)
-                    RemoveThumbs(folder, albumMember, (short)version);
+                    RemoveThumbs(folder, albumMember, version);
             }
         }
 

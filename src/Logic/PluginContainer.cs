@@ -70,7 +70,7 @@ namespace MyRepositoryClient.Logic
         /// </summary>
         private void tsBtn_Click(object sender, EventArgs e)
         {
-            List<Common.CBO.AlbumMember> selectedAlbumMembers =
+            List<Common.CBO.AlbumMember> albumMembers =
                 (from ListViewItem item
                    in mainClientForm.listViewAlbumMembers.Items
                  select (Common.CBO.AlbumMember)item.Tag).ToList();
@@ -81,7 +81,7 @@ namespace MyRepositoryClient.Logic
                    in mainClientForm.listViewAlbumMembers.SelectedItems
                  select (Common.CBO.AlbumMember)item.Tag).ToList();
 
-            List<Document> documents = (from Common.CBO.AlbumMember albumMember in selectedAlbumMembers select new Document(
+            List<Document> documents = (from Common.CBO.AlbumMember albumMember in albumMembers select new Document(
                 BaseClientForm.CurrentClientLogic.LoggedUser,
                 albumMember,
                 null,
