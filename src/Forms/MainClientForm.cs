@@ -476,7 +476,7 @@ namespace MyRepositoryClient.Forms
 			        this.treeViewAlbums.Enabled = false;
 			        treeViewAlbums.SelectedNode = null;
 			        SimpleProgressForm.ShowProgress(this);
-			        SimpleProgressForm.Title = string.Format(Resources.T081);
+			        SimpleProgressForm.Title = Resources.T081;
 			        OrderedDictionary results = null;
 			        Dictionary<uint, GenericDuoCBO<AlbumMember, List<short>>> fulltextResults = null;
 			        int resultCount = 0;
@@ -1046,7 +1046,7 @@ namespace MyRepositoryClient.Forms
 			{
 				linkLabel2.Text += SelectedCategory.Name + " -> " + SelectedAlbum.Name;
 				SimpleProgressForm.ShowProgress(this);
-				SimpleProgressForm.Title = string.Format(Resources.T054);
+				SimpleProgressForm.Title = Resources.T054;
 				if (currentAlbumMembers != null)
 				{
 					currentAlbumMembers.Clear();

@@ -24,7 +24,7 @@ namespace MyRepositoryClient.Logic
   public class ClientLogic : IGetDetailById, IRetreiveAlbumMemberFile
   {
     FileCache fileCache;
-    PluginContainer pluginController;
+    PluginContainer pluginContainer;
 
     public static uint RepositoryIdentity { get; set; }
     TcpNetClient netClient;
@@ -107,9 +107,9 @@ namespace MyRepositoryClient.Logic
 
     const byte MAX_ACCEPTED_SERVER_VERSION = 1; //Maxima versao de server aceito.
 
-    public ClientLogic(PluginContainer pluginController)
+    public ClientLogic(PluginContainer pluginContainer)
     {
-      this.pluginController = pluginController;
+      this.pluginContainer = pluginContainer;
     }
 
     public readonly System.Drawing.Image FileIcon = Resources.File;
@@ -241,7 +241,7 @@ namespace MyRepositoryClient.Logic
       }
 
       netClient = new TcpNetClient(remoteIPAddress, port);
-      netClient.OnlineStatusChanged += tcpUdpClient_OnlineStatusChanged;
+      netClient.OnlineStatusChanged += netClient_OnlineStatusChanged;
 
       GenericDuoCBO<uint, byte> repInfo = netClient.Connect(userToLogin, (int)Settings.Default.ConnectionTimeout);
       if (repInfo.SecondObject > MAX_ACCEPTED_SERVER_VERSION)
@@ -762,8 +762,8 @@ namespace MyRepositoryClient.Logic
         sendOriginalFile = true;
 
       if (progressControl != null) progressControl.ProgressInfo = Resources.T047;
-      if (pluginController != null)
-        pluginController.DoBeforeInsert(this.LoggedUser, sendOriginalFile, albumMemberItem, fileName, indexKeys);
+      if (pluginContainer != null)
+        pluginContainer.DoBeforeInsert(this.LoggedUser, sendOriginalFile, albumMemberItem, fileName, indexKeys);
 
       netClient.SendDataCommand(insertOperationType, ArrayTools.BinarySerializeObject(new GenericDuoCBO<byte[], List<String>>(AlbumMembersCache.BinarySerializeAlbumMember(albumMemberItem), indexKeys)));
       CheckForServerPublicError(netClient.Receive());
@@ -1025,7 +1025,7 @@ namespace MyRepositoryClient.Logic
 
     #region Private Operations
 
-    void tcpUdpClient_OnlineStatusChanged(object sender, EventArgs e)
+    void netClient_OnlineStatusChanged(object sender, EventArgs e)
     {
       if (OnlineStatusChanged != null)
         OnlineStatusChanged(this, new EventArgs());
